@@ -1,0 +1,74 @@
+using SkidataFormsSalesService;
+
+namespace MobileGate.PrinterFields.ZPL
+{
+    public class ZplLabel : PrintBaseLabel
+    {
+        /// <summary>
+        /// Right and Center alignment ignore PosXAsix and instead use a 550-dot field block that
+        /// starts at X 0.
+        /// </summary>
+        public override string ToString()
+        {
+            ReplaceUnderscoreWithHexVal();
+
+            if (Alignment == AlignmentEnum.Right)
+                return GetZpl_Alignment_LeftOrCenter("R");
+            else if (Alignment == AlignmentEnum.Center)
+                return GetZpl_Alignment_LeftOrCenter("C");
+            string posField = string.Format("^FO{0},{1}", PosXAsix, PosYAsix);
+            string font = GetZPLFont();
+            // ^FH makes "_" act as a hex escape, which is why underscores are encoded first.
+            string fielData = string.Format("^FH^FD{0}^FS\r\n", Text);
+            return posField + font + fielData;
+        }
+
+        private string GetZpl_Alignment_LeftOrCenter(string alignment)
+        {
+            string posField = string.Format("^FO{0},{1}", 0, PosYAsix);
+            string font = GetZPLFont();
+            string fielData = string.Format("^FB550,1,0,{0},0^FH^FD{1}^FS\r\n", alignment, Text);
+            return posField + font + fielData;
+        }
+
+        private string GetZPLFont()
+        {
+
+            // Height and width are both the point size, using the TTF font stored on the printer's
+            // E: drive.
+            return $"^A@N,{GetFontSizeInPoints(FontSizeEnum)},{GetFontSizeInPoints(FontSizeEnum)},{@"E:COU000.TTF"}";
+        }
+
+        private void ReplaceUnderscoreWithHexVal()
+        {
+            // Changes the Text property itself, so calling ToString twice would encode the
+            // underscores twice.
+            Text = Text.Replace("_", @"_5F");
+        }
+
+        /// <summary>
+        /// Sizes are the base size times 1.5, truncated. Example: Large gives 22*1.5 = 33. Any
+        /// other enum value gives 0.
+        /// </summary>
+        public static int GetFontSizeInPoints(FontSizeEnum fontSizeEnum)
+        {
+            int lFontSize = 0;
+            switch (fontSizeEnum)
+            {
+                case (FontSizeEnum.XLarge):
+                    lFontSize = (int)(48 * 1.5);
+                    break;
+                case (FontSizeEnum.Large):
+                    lFontSize = (int)(22 * 1.5);
+                    break;
+                case (FontSizeEnum.Normal):
+                    lFontSize = (int)(18 * 1.5);
+                    break;
+                case (FontSizeEnum.Small):
+                    lFontSize = (int)(12 * 1.5);
+                    break;
+            }
+            return lFontSize;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace MobileGate.Services
+{
+    public interface IDeviceInfo
+    {
+        /// <summary>
+        /// Callers can switch test mode at runtime through this setter.
+        /// </summary>
+        bool IsTestMode {get; set; }
+        string GetDeviceId();
+    }
+}

@@ -1,0 +1,11 @@
+namespace MobileGate.Services
+{
+    public interface IFilePath
+    {
+        /// <summary>
+        /// Platform hook that returns raw bytes.
+        /// </summary>
+        byte[] GetFilePath();
+
+    }
+}

@@ -1,0 +1,20 @@
+namespace MobileGate.Services.Logging
+{
+    /// <summary>
+    /// Six levels, from Trace to Fatal. The args travel with the text for formatting.
+    /// </summary>
+    public interface ILogger
+    {
+        void Trace(string text, params object[] args);
+
+        void Debug(string text, params object[] args);
+
+        void Info(string text, params object[] args);
+
+        void Warn(string text, params object[] args);
+
+        void Error(string text, params object[] args);
+
+        void Fatal(string text, params object[] args);
+    }
+}

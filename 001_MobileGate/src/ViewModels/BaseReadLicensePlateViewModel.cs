@@ -1,0 +1,66 @@
+using System.Windows.Input;
+using MobileGate.Helper;
+using Xamarin.Forms;
+
+namespace MobileGate.ViewModels
+{
+    public abstract class BaseReadLicensePlateViewModel : BaseReadViewModel
+    {
+        private string _licensePlate = null;
+
+        public BaseReadLicensePlateViewModel()
+        {
+        }
+
+        #region Commands list
+
+        public ICommand SendCommand { get; private set; }
+
+        #endregion
+
+        #region Binding props
+
+        public string LicensePlateNo
+        {
+            get => _licensePlate;
+            set => SetProperty(ref _licensePlate, value);
+        }
+
+        #endregion
+
+        public override void Subscribe()
+        {
+            MessagingCenter.Subscribe<object>(this, "ValidationLicenseSuc",
+                ResetValue);
+
+            MessagingCenter.Subscribe<object>(this, "FunctionsnLicenseSuc",
+                ResetValue);
+        }
+
+        protected override void UnSubscribe()
+        {
+            MessagingCenter.Unsubscribe<object>(this, "ValidationLicenseSuc");
+            MessagingCenter.Unsubscribe<object>(this, "FunctionsnLicenseSuc");
+        }
+
+        private void ResetValue(object s)
+        {
+            LicensePlateNo = string.Empty;
+        }
+
+        protected override void SetCommand()
+        {
+            SendCommand = new DependentRelayCommand(
+                ExecuteMethod,
+                () => IsLicensePlateNotEmpty(),
+                this,
+                nameof(LicensePlateNo)
+            );
+        }
+
+        private bool IsLicensePlateNotEmpty()
+        {
+            return !string.IsNullOrEmpty(LicensePlateNo);
+        }
+    }
+}
