@@ -10,8 +10,8 @@ namespace MobileGate.PrinterFields
         public string FontName { get; set; }
         public string Text { get; set; }
         public int FontSize { get; private set; } = -1;
-        public FontSizeEnum FontSizeEnum { get; set; } = FontSizeEnum.Normal;
-        public AlignmentEnum Alignment { get; set; }
+        public SkidataFormsSalesService.FontSizeEnum FontSizeEnum { get; set; } = SkidataFormsSalesService.FontSizeEnum.Normal;
+        public SkidataFormsSalesService.AlignmentEnum Alignment { get; set; }
         public int PosXAsix { get; set; }
         public int PosYAsix { get; set; }
     }

@@ -5,7 +5,7 @@ using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
 using MobileGate.Services;
-using TorvozoFormsAuthenticationService;
+using SkidataFormsAuthenticationService;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

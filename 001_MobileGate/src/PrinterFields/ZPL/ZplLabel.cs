@@ -2,6 +2,9 @@ using SkidataFormsSalesService;
 
 namespace MobileGate.PrinterFields.ZPL
 {
+    using AlignmentEnum = SkidataFormsSalesService.AlignmentEnum;
+    using FontSizeEnum = SkidataFormsSalesService.FontSizeEnum;
+
     public class ZplLabel : PrintBaseLabel
     {
         /// <summary>

@@ -2,12 +2,13 @@ using MobileGate.Constants;
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using MobileGate.Services;
 using MobileGate.Views.Payment;
 using SkiData.ElectronicPayment;
 using SkidataFormsInfrastructureService;
 using SkidataFormsSalesService;
+using ValidationInfo = SkidataFormsAuthenticationService.ValidationInfo;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -287,6 +288,7 @@ namespace MobileGate.ViewModels.Payment
             {
                 ValidationName = Common.Current.SelectedValidation.Name;
                 ValidatedMoney = response.remainingPrice;
+                Common.Current.SelectedValidation = null;
                 IsBusy = false;
             }
         }

@@ -1,10 +1,12 @@
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using MobileGate.Services;
 using SkidataFormsAuthenticationService;
 using SkidataFormsSalesService;
+using BarcodeSymbologyEnum = SkidataFormsSalesService.BarcodeSymbologyEnum;
+using PrePaymentModeEnum = SkidataFormsSalesService.PrePaymentModeEnum;
 using System;
 using System.Linq;
 using System.Windows.Input;

@@ -1,0 +1,8 @@
+using SkidataFormsInfrastructureService;
+
+namespace MobileGate.Services
+{
+    public interface IInfrastructureService : InfrastructureServiceBinding
+    {
+    }
+}

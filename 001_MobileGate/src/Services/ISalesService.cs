@@ -1,0 +1,8 @@
+using SkidataFormsSalesService;
+
+namespace MobileGate.Services
+{
+    public interface ISalesService : SalesServicePortBinding
+    {
+    }
+}
