@@ -5,7 +5,6 @@ using MobileGate.Helper;
 using MobileGate.LanguageResources;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.Responses;
 using MobileGate.Services;
 using MobileGate.Services.Logging;
 using MobileGate.Services.Printer;
@@ -82,7 +81,7 @@ namespace MobileGate
                 CallVersionServiceAndSetLogger();
             }
 
-            LocalizedResources = new LocalizedResources(typeof(AppResources), null);
+            LocalizedResources = new LocalizedResources(typeof(AppResources));
             InitializeComponent();
             InitDayNightModeMode();
             InitBarcodeFormat();
@@ -188,8 +187,8 @@ namespace MobileGate
 
         private void InitBarcodeFormat()
         {
-            Models.EnumTypes.PrintBarcodeType barcode = Common.Current.PrintBarcodeType;
-            Database.UpdatePrintBarcodeType(Common.Current.PrintBarcodeType);
+            Models.EnumTypes.PrintBarcodeType barcode = Database.GetUserSetting()?.PrintBarcodeType ?? Common.Current.PrintBarcodeType;
+            Database.UpdatePrintBarcodeType(barcode);
             Common.Current.PrintBarcodeType = barcode;
         }
 

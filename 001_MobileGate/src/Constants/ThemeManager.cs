@@ -1,5 +1,5 @@
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using System.Collections.Generic;
 using Xamarin.Forms;
 

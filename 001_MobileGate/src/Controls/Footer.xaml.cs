@@ -1,7 +1,7 @@
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1204,5 +1204,17 @@ namespace MobileGate.LanguageResources {
 				return ResourceManager.GetString("testModeLabel", resourceCulture);
 			}
 		}
+		
+		public static string creditCardPayout {
+			get {
+				return ResourceManager.GetString("creditCardPayout", resourceCulture);
+			}
+		}
+		
+		public static string askToPayoutWithCashAmount {
+			get {
+				return ResourceManager.GetString("askToPayoutWithCashAmount", resourceCulture);
+			}
+		}
 	}
 }
