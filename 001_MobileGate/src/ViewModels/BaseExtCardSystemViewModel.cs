@@ -1,7 +1,5 @@
 using MobileGate.Helper;
 using SkidataFormsAuthenticationService;
-using SkiData.ElectronicPaymentInterface.BaseClasses;
-using SkiData.ElectronicPaymentInterface.Services;
 using System;
 using System.Linq;
 using System.Windows.Input;

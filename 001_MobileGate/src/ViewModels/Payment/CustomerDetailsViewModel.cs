@@ -8,8 +8,8 @@ using MobileGate.Services;
 using MobileGate.SkidataPartialClasses;
 using MobileGate.Validation;
 using Xamarin.Forms;
-using static SkidataFormsInfrastructureService;
-using static SkidataFormsSalesService;
+using SkidataFormsInfrastructureService;
+using SkidataFormsSalesService;
 
 namespace MobileGate.ViewModels.Payment
 {
@@ -220,9 +220,9 @@ namespace MobileGate.ViewModels.Payment
             set
             {
                 SetProperty(ref _country, value);
-                // Picker changes do not raise the command's dependencies, so the check runs here;
-                // its result is not used to refresh the command.
-                CheckRequiredFields();
+                // Picker changes do not raise the command's dependencies, so the command is
+                // re-evaluated here.
+                FinishCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -258,7 +258,7 @@ namespace MobileGate.ViewModels.Payment
             set
             {
                 SetProperty(ref _idCountry, value);
-                CheckRequiredFields();
+                FinishCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -294,7 +294,7 @@ namespace MobileGate.ViewModels.Payment
             set
             {
                 SetProperty(ref _licensePlateCountry, value);
-                CheckRequiredFields();
+                FinishCommand.RaiseCanExecuteChanged();
             }
         }
 

@@ -2,7 +2,7 @@ using MobileGate.Constants;
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using MobileGate.Views.Payment;
 using System.Collections.Generic;
 using Xamarin.Forms;

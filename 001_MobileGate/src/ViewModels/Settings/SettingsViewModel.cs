@@ -2,12 +2,12 @@ using System.ComponentModel;
 using MobileGate.Constants;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using MobileGate.Services;
 using MobileGate.Views.Settings;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static SkidataFormsInfrastructureService;
+using SkidataFormsInfrastructureService;
 
 namespace MobileGate.ViewModels.Settings
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 
 namespace MobileGate.ViewModels.Settings
 {

@@ -1,0 +1,130 @@
+using System.Threading.Tasks;
+using System.Windows.Input;
+using MobileGate.Helper;
+using MobileGate.Localization;
+using MobileGate.Models;
+using MobileGate.Services;
+using SkiData.ElectronicPayment;
+using SkidataFormsSalesService;
+using Xamarin.Forms;
+
+namespace MobileGate.ViewModels.Functions
+{
+    /// <summary>
+    /// Functions page: cancels the last payment. The money goes back the way it came: a card
+    /// payment is voided on the terminal, a cash payment is paid out by the operator.
+    /// </summary>
+    public class FunctionViewModel : BaseViewModel
+    {
+        #region Constructors
+        public FunctionViewModel()
+        {
+            CancelLastTransaction = new RelayCommand(AskToCancelLastPayment);
+            // Only the last payment can be cancelled, and only when the booking allowed it.
+            IsCancelEnabled = FunctionAccessRight.Cancelation && Common.Current.LastCancellation;
+        }
+        #endregion
+
+        #region Properties
+        public ICommand CancelLastTransaction { get; private set; }
+
+        private bool _isCancelEnabled;
+        public bool IsCancelEnabled
+        {
+            get => _isCancelEnabled;
+            set => SetProperty(ref _isCancelEnabled, value);
+        }
+        #endregion
+
+        #region Helper methods
+        void AskToCancelLastPayment()
+        {
+            AlertMessage = new AlertMessage
+            {
+                MessageTyp = EnumTypes.MessageType.Message,
+                Title = Resources["CancelationInquiryDialogHeaderTeCancelationInquiryDialogHeaderText"],
+                Message = Resources["lastTransactionCancelText"],
+                Accept = LocalizedValues.OkButtonTxt,
+                Cancel = LocalizedValues.CancelButtonTxt,
+                Callback = res =>
+                {
+                    if (res)
+                    {
+                        CancelLastPayment();
+                    }
+                }
+            };
+        }
+
+        async void CancelLastPayment()
+        {
+            IsBusy = true;
+
+            CancelLastPaymentResponse response = await DependencyService.Get<ISalesService>().CancelLastPaymentAsync(new CancelLastPaymentRequest());
+
+            if (response.IsFaulted)
+            {
+                HandleErrorMessage(response, LocalizedValues.CanNotCancelLastTransactionTxt);
+                return;
+            }
+
+            Common.Current.LastCancellation = false;
+            IsCancelEnabled = false;
+
+            Money returnMoney = response.returnMoney;
+            string amount = FormatString.GetCurrenyAmount(Common.Current.ConfigInfo?.CultureDescriptor?.CurrencySymbol ?? string.Empty, returnMoney.Amount);
+            string txnRef = Common.Current.LastTransactionCreditCardRef;
+
+            if (string.IsNullOrEmpty(txnRef))
+            {
+                AlertCashPayout(amount);
+                return;
+            }
+
+            // The terminal call can take a while, so it runs off the UI thread.
+            TransactionResult result = await Task.Run(() => CreditCardHelper.ExecuteVoid(returnMoney, txnRef));
+            Common.Current.LastTransactionCreditCardRef = null;
+
+            if (result == null || !result.Success)
+            {
+                // The payment is cancelled in the back office but the card was not refunded, so
+                // the money is paid out in cash instead.
+                AlertMessage alert = HelperClass.CreateErrorAlert(result == null ? LocalizedValues.TerminalInitFailedAlert : result.OperatorText);
+                alert.Callback = res =>
+                {
+                    AlertCashPayout(amount);
+                };
+                AlertMessage = alert;
+                return;
+            }
+
+            AlertMessage = new AlertMessage
+            {
+                MessageTyp = EnumTypes.MessageType.Message,
+                Title = LocalizedValues.InfoTxt,
+                Message = LocalizedValues.CancellationCompletedTxt + "\n" + FormatString.AddSpace(LocalizedValues.CreditCardPayout, amount) + "\n" + FormatString.AddSpace(LocalizedValues.TransactionRef, result.ReferenceId),
+                Cancel = LocalizedValues.OkButtonTxt,
+                Callback = res =>
+                {
+                    IsBusy = false;
+                }
+            };
+        }
+
+        void AlertCashPayout(string amount)
+        {
+            AlertMessage = new AlertMessage
+            {
+                MessageTyp = EnumTypes.MessageType.Message,
+                Title = LocalizedValues.InfoTxt,
+                Message = LocalizedValues.CancellationCompletedTxt + "\n" + FormatString.AddSpace(LocalizedValues.AskToPayoutWithCashAmount, amount),
+                Cancel = LocalizedValues.OkButtonTxt,
+                Callback = res =>
+                {
+                    IsBusy = false;
+                }
+            };
+        }
+        #endregion
+    }
+}
