@@ -1,5 +1,6 @@
 using Xamarin.Forms;
 using MobileGate.Constants;
+using BorderLessEntry = MobileGate.Controls.BorderlessEntry;
 
 namespace MobileGate.Controls
 {

@@ -2,7 +2,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MobileGate.ViewModels;
-using MobileGate.Messages;
 using MobileGate.Services;
 using MobileGate.Controls;
 using MobileGate.Constants;

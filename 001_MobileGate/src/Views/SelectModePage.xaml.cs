@@ -1,7 +1,7 @@
 using MobileGate.Constants;
 using MobileGate.Controls;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using MobileGate.Views.Entrance;
 using MobileGate.Views.Functions;
 using MobileGate.Views.Payment;
@@ -47,7 +47,7 @@ namespace MobileGate.Views
 
             exitButton.Command = new Command(() => { NavigateToModeAsync(() => { return new PaymentPage(); }, SelectMode.Payment); });
             functionsButton.Command = new Command(() => { NavigateToModeAsync(() => { return new FunctionsPage(); }, SelectMode.Functions); });
-            validationButton.Command = new Command(() => { NavigateToModeAsync(() => { return new ValidationsPage(); }, SelectMode.Validation); });
+            validationButton.Command = new Command(() => { NavigateToModeAsync(() => { return new MobileGate.Views.Validation.ValidationsPage(); }, SelectMode.Validation); });
         }
 
         protected override void OnAppearing()

@@ -38,6 +38,11 @@ namespace MobileGate.Views
                 NavigateAsync(() => new MobileGate.Views.Settings.TerminalSettingsPage(), false);
             });
 
+            this.ticketFormatSettingsStack.Command = new Command(() =>
+            {
+                NavigateAsync(() => new MobileGate.Views.Settings.TicketFormatsPage(), false);
+            });
+
             this.SizeChanged += SettingsPage_SizeChanged;
         }
 

@@ -16,6 +16,6 @@ namespace MobileGate.Views.Entrance
         /// <summary>
         /// Passes the current article so the list view model knows the existing selection.
         /// </summary>
-        public ArticlesPage(SkidataFormsAuthenticationService.ArticleInfo selectedArticle) : base(viewModel: new ArticlesViewModel<CustomListItem>(selectedArticle), title: TitleArticles) { }
+        public ArticlesPage(SkidataFormsAuthenticationService.ArticleInfo selectedArticle) : base(baseViewModel: new ArticlesViewModel<CustomListItem>(selectedArticle), title: TitleArticles) { }
     }
 }

@@ -1,7 +1,5 @@
 using MobileGate.Controls;
-using MobileGate.Helpers;
 using MobileGate.Models;
-using MobileGate.Models.IssueTicket;
 using MobileGate.Services;
 using MobileGate.ViewModels;
 using MobileGate.ViewModels.IssueTicket;

@@ -20,7 +20,7 @@ namespace MobileGate.Views.Functions
             ReadLicensePlateViewModel licensePlateViewModel = viewModel as ReadLicensePlateViewModel;
             // Navigates only for a non-empty PrintPages array; null or empty results keep the user
             // on this page.
-            if (e.PropertyName == nameof(BaseViewModel.PrintPages) && licensePlateViewModel.PrintPages != null && licensePlateViewModel.PrintPages.Length > 0)
+            if (e.PropertyName == nameof(BaseReadViewModel.PrintPages) && licensePlateViewModel.PrintPages != null && licensePlateViewModel.PrintPages.Length > 0)
             {
                 NavigateAsync(() => new ShowPrintPageDataPage(licensePlateViewModel.PrintPages));
             }

@@ -22,7 +22,7 @@ namespace MobileGate.Views.Functions
             base.ViewModel_PropertyChanged(sender, e);
             ExternalCardSystemViewModel licensePlateViewModel = viewModel as ExternalCardSystemViewModel;
             // A null or empty PrintPages array is ignored, so only a real result leaves this page.
-            if (e.PropertyName == nameof(BaseViewModel.PrintPages) && licensePlateViewModel.PrintPages != null && licensePlateViewModel.PrintPages.Length > 0)
+            if (e.PropertyName == nameof(BaseReadViewModel.PrintPages) && licensePlateViewModel.PrintPages != null && licensePlateViewModel.PrintPages.Length > 0)
             {
                 NavigateAsync(() => new ShowPrintPageDataPage(licensePlateViewModel.PrintPages));
             }

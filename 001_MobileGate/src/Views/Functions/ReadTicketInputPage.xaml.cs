@@ -19,7 +19,7 @@ namespace MobileGate.Views.Functions
             base.ViewModel_PropertyChanged(sender, e);
             ReadTicketViewModel readTicketInputViewModel = viewModel as ReadTicketViewModel;
             // Opens the print view only when PrintPages is set and holds at least one page.
-            if (e.PropertyName == nameof(BaseViewModel.PrintPages) && readTicketInputViewModel.PrintPages != null && readTicketInputViewModel.PrintPages.Length > 0)
+            if (e.PropertyName == nameof(BaseReadViewModel.PrintPages) && readTicketInputViewModel.PrintPages != null && readTicketInputViewModel.PrintPages.Length > 0)
             {
                 NavigateAsync(() => new ShowPrintPageDataPage(readTicketInputViewModel.PrintPages));
             }

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using MobileGate.Localization;
-using MobileGate.Tasking;
 using MobileGate.ViewModels.Payment;
 using SkidataFormsSalesService;
 using Xamarin.Forms;

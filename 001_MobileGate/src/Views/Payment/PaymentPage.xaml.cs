@@ -1,6 +1,6 @@
 using MobileGate.Helper;
 using MobileGate.Models;
-using MobileGate.Models.EnumTypes;
+using static MobileGate.Models.EnumTypes;
 using System.ComponentModel;
 using Xamarin.Forms;
 using System;

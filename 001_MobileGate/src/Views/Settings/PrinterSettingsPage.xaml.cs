@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using MobileGate.Constants;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.Common;
+using static MobileGate.Models.Common;
 using MobileGate.Services.Printer;
 using MobileGate.ViewModels.Settings;
 using MobileGate.Views.Settings;

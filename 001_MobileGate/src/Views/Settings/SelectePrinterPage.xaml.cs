@@ -3,7 +3,7 @@ using LinkOS.Plugin.Abstractions;
 using MobileGate.Constants;
 using MobileGate.Localization;
 using MobileGate.Models;
-using MobileGate.Models.Common;
+using static MobileGate.Models.Common;
 using MobileGate.Services.Printer;
 using MobileGate.ViewModels;
 using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using MobileGate.Style;
 using MobileGate.ViewModels.Settings;
 using Xamarin.Forms.Xaml;
 

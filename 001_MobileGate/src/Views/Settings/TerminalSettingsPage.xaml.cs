@@ -1,7 +1,6 @@
 using MobileGate.Constants;
 using MobileGate.Localization;
 using MobileGate.ViewModels.Settings;
-using Plugin.BaseTerminalInterface;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

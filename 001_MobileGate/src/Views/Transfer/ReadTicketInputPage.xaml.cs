@@ -1,6 +1,4 @@
-using MobileGate.Helpers;
 using MobileGate.Localization;
-using MobileGate.Resources;
 using MobileGate.ViewModels.Transfer;
 using Xamarin.Forms;
 

@@ -1,7 +1,5 @@
 using System.ComponentModel;
-using MobileGate.Helpers;
 using MobileGate.Localization;
-using MobileGate.Resources;
 using MobileGate.ViewModels.Validations;
 using SkidataFormsSalesService;
 using Xamarin.Forms;
