@@ -7,6 +7,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Frame = Xamarin.Forms.Frame;
 
+[assembly: ExportRenderer(typeof(MobileGate.Controls.FrameImageButton), typeof(MobileGate.Droid.Renderer.FrameImageButtonRenderer))]
 namespace MobileGate.Droid.Renderer
 {
     /// <summary>

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using FrameTextButton = MobileGate.Controls.FrameTextButton;
 
+[assembly: ExportRenderer(typeof(MobileGate.Controls.FrameTextButton), typeof(MobileGate.Droid.Renderer.FrameTextButtonRenderer))]
 namespace MobileGate.Droid.Renderer
 {
     /// <summary>

@@ -1,13 +1,13 @@
 using MobileGate.Constants;
 using MobileGate.Droid.Helper;
-using MobileGate.Droid.SkidataAuthenticationService;
+using MobileGate.Droid.TorvozoAuthenticationService;
+using SkidataAuthenticationService = MobileGate.Droid.TorvozoAuthenticationService;
 using MobileGate.Services;
 using Newtonsoft.Json;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using SkidataFormsAuthenticationService = MobileGate.Services.SkidataAuthenticationService;
 
 namespace MobileGate.Droid.Services
 {

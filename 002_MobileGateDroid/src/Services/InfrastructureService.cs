@@ -1,13 +1,13 @@
 using MobileGate.Constants;
 using MobileGate.Droid.Helper;
-using MobileGate.Droid.SkidataInfrastructureService;
+using MobileGate.Droid.TorvozoInfrastructureService;
+using SkidataInfrastructureService = MobileGate.Droid.TorvozoInfrastructureService;
 using MobileGate.Models;
 using MobileGate.Services;
 using Newtonsoft.Json;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using SkidataFormsInfrastructureService = MobileGate.Services.SkidataInfrastructureService;
 
 namespace MobileGate.Droid.Services
 {
@@ -124,6 +124,54 @@ namespace MobileGate.Droid.Services
                 finally
                 {
                     _infrastructureService.GetServerTimeCompleted -= onCompleted;
+                }
+                App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
+                return response;
+            });
+        }
+
+        /// <summary>
+        /// Gets the service version asynchronous.
+        /// </summary>
+        /// <param name="request">The request.</param>
+        /// <returns></returns>
+        public Task<SkidataFormsInfrastructureService.GetVersionResponse> GetVersionAsync(SkidataFormsInfrastructureService.GetVersionRequest request)
+        {
+            // Same pattern as GetConfigurationAsync.
+            return Task.Run(() =>
+            {
+                var response = new SkidataFormsInfrastructureService.GetVersionResponse() { IsFaulted = true, ExceptionMessage = "" };
+                var signal = new ManualResetEvent(false);
+                GetVersionCompletedEventHandler onCompleted = (s, e) =>
+                {
+                    if (e.Error == null)
+                    {
+                        // The version text is passed through without mapping.
+                        response = new SkidataFormsInfrastructureService.GetVersionResponse(e.Result);
+                    }
+                    else
+                    {
+                        App.Logger.Error("Error", e.Error);
+                        response = new SkidataFormsInfrastructureService.GetVersionResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
+                    }
+                    signal.Set();
+                };
+                try
+                {
+                    UpdateHeader();
+                    _infrastructureService.GetVersionCompleted += onCompleted;
+                    App.Logger.Info("Calling GetVersionAsync: {0}", _infrastructureService.Url);
+                    _infrastructureService.GetVersionAsync();
+                    signal.WaitOne(15000);
+                }
+                catch (Exception ex)
+                {
+                    response.ExceptionMessage = ServiceErrorMessage.GetMessage(ex);
+                    App.Logger.Error("Error: {@value1}", ex);
+                }
+                finally
+                {
+                    _infrastructureService.GetVersionCompleted -= onCompleted;
                 }
                 App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
                 return response;

@@ -1,7 +1,9 @@
 using AutoMapper;
 using MobileGate.Constants;
 using MobileGate.Droid.Helper;
-using MobileGate.Droid.SkidataSalesService;
+using MobileGate.Droid.TorvozoSalesService;
+using SkidataSalesService = MobileGate.Droid.TorvozoSalesService;
+using AuthenticationHeader = MobileGate.Droid.TorvozoSalesService.AuthenticationHeader;
 using MobileGate.Models;
 using Newtonsoft.Json;
 using SkidataFormsAuthenticationService;
@@ -225,7 +227,7 @@ namespace MobileGate.Droid.Services
 
                     // The pre-payment mode, until value and range are passed through unchanged;
                     // this wrapper does not validate them.
-                    _salesService.BeginPayOnEntryTransactionAsync(request.articleID, request.licensePlate, request.prePaymentMode, request.prePaymentUntil, request.prePaymentRange);
+                    _salesService.BeginPayOnEntryTransactionAsync(request.articleID, request.licensePlate, (SkidataSalesService.PrePaymentModeEnum)request.prePaymentMode, request.prePaymentUntil, request.prePaymentRange);
 
                     signal.WaitOne(15000);
                 }
@@ -415,21 +417,18 @@ namespace MobileGate.Droid.Services
         {
             return Task.Run(() =>
             {
-                // Starts faulted. The handler replaces this value only when there is an error, or
-                // when there is no error and e.Cancelled is set.
+                // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new CancelLastTransferResponse() { IsFaulted = true, ExceptionMessage = "" };
                 var signal = new ManualResetEvent(false);
 
-                // Uses the cancel-last-payment handler type and subscribes to the
-                // CancelLastPaymentCompleted event.
-                var handler = new CancelLastPaymentCompletedEventHandler((s, e) =>
+                var handler = new CancelLastTransferCompletedEventHandler((s, e) =>
                 {
 
                     if (e.Error == null)
                     {
-                        // When e.Error is null and e.Cancelled is false, the response is left as
-                        // the initial faulted value with an empty message.
-                        if (e.Cancelled)
+                        // On success the service returns no payload, so only the fault flag is
+                        // cleared; a cancelled call keeps the initial faulted value.
+                        if (!e.Cancelled)
                         {
                             response = new CancelLastTransferResponse();
                         }
@@ -447,7 +446,7 @@ namespace MobileGate.Droid.Services
                 {
                     UpdateHeader();
 
-                    _salesService.CancelLastPaymentCompleted += handler;
+                    _salesService.CancelLastTransferCompleted += handler;
 
                     App.Logger.Info("Calling CancelLastTransferAsync: {0}", _salesService.Url);
 
@@ -462,7 +461,7 @@ namespace MobileGate.Droid.Services
                 }
                 finally
                 {
-                    _salesService.CancelLastPaymentCompleted -= handler;
+                    _salesService.CancelLastTransferCompleted -= handler;
                 }
                 App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
                 return response;
@@ -794,17 +793,12 @@ namespace MobileGate.Droid.Services
                 var response = new VoidEntryTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
                 var signal = new ManualResetEvent(false);
 
-                // Uses the ReadCard handler type, and the handler is attached to the
-                // ReadCardCompleted event.
-                var handler = new ReadCardCompletedEventHandler((s, e) =>
+                var handler = new VoidEntryTransactionCompletedEventHandler((s, e) =>
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.PrintPage[] result = null;
-                        // The mapped pages are not placed in the response; the response created
-                        // below carries no payload.
-                        result = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(e.Result);
-
+                        // On success the service returns no payload, so only the fault flag is
+                        // cleared.
                         response = new VoidEntryTransactionResponse();
                     }
                     else
@@ -822,9 +816,7 @@ namespace MobileGate.Droid.Services
 
                     SkidataSalesService.Identification id = Mapper.Map<SkidataFormsSalesService.Identification, SkidataSalesService.Identification>(request.ticketId);
 
-                    // Subscribes to ReadCardCompleted, while the call below is
-                    // VoidEntryTransactionAsync.
-                    _salesService.ReadCardCompleted += handler;
+                    _salesService.VoidEntryTransactionCompleted += handler;
 
                     App.Logger.Info("Calling VoidEntryTransactionAsync: {0} with Identification {1}", _salesService.Url, id);
 
@@ -839,7 +831,154 @@ namespace MobileGate.Droid.Services
                 }
                 finally
                 {
-                    _salesService.ReadCardCompleted -= handler;
+                    _salesService.VoidEntryTransactionCompleted -= handler;
+                }
+                App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
+                return response;
+            });
+        }
+
+        public Task<CommitTransactionResponse> CommitTransactionAsync(CommitTransactionRequest request)
+        {
+            return Task.Run(() =>
+            {
+                // Starts faulted with an empty message, so a timeout returns a fault without text.
+                var response = new CommitTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
+                var signal = new ManualResetEvent(false);
+
+                var handler = new CommitTransactionCompletedEventHandler((s, e) =>
+                {
+                    // A successful commit returns a response built with its parameterless
+                    // constructor and no payload.
+                    if (e.Error == null)
+                        response = new CommitTransactionResponse();
+                    else
+                    {
+                        App.Logger.Error("Error: {@value1}", e.Error);
+                        response = new CommitTransactionResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
+                    }
+                    signal.Set();
+                }
+               );
+
+                try
+                {
+                    UpdateHeader();
+
+                    _salesService.CommitTransactionCompleted += handler;
+
+                    App.Logger.Info("Calling CommitTransactionAsync: {0} with TransactionId {1}", _salesService.Url, request.transactionId);
+
+                    _salesService.CommitTransactionAsync(request.transactionId);
+
+                    signal.WaitOne(15000);
+                }
+                catch (Exception err)
+                {
+                    response.ExceptionMessage = ServiceErrorMessage.GetMessage(err);
+                    App.Logger.Error("Error: {@value1}", err);
+                }
+                finally
+                {
+                    _salesService.CommitTransactionCompleted -= handler;
+                }
+                App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
+                return response;
+            });
+        }
+
+        public Task<StoreEventResponse> StoreEventAsync(StoreEventRequest request)
+        {
+            return Task.Run(() =>
+            {
+                // Starts faulted with an empty message, so a timeout returns a fault without text.
+                var response = new StoreEventResponse() { IsFaulted = true, ExceptionMessage = "" };
+                var signal = new ManualResetEvent(false);
+
+                var handler = new StoreEventCompletedEventHandler((s, e) =>
+                {
+                    // The event is only stored; a success carries no payload.
+                    if (e.Error == null)
+                        response = new StoreEventResponse();
+                    else
+                    {
+                        App.Logger.Error("Error: {@value1}", e.Error);
+                        response = new StoreEventResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
+                    }
+                    signal.Set();
+                }
+               );
+
+                try
+                {
+                    UpdateHeader();
+
+                    _salesService.StoreEventCompleted += handler;
+
+                    App.Logger.Info("Calling StoreEventAsync: {0} with Event {1} and Text {2}", _salesService.Url, request.eventEnum, request.text);
+
+                    // The app-level event kind is cast to the proxy enum, which has the same
+                    // members in the same order.
+                    _salesService.StoreEventAsync((SkidataSalesService.EventEnum)request.eventEnum, request.text);
+
+                    signal.WaitOne(15000);
+                }
+                catch (Exception err)
+                {
+                    response.ExceptionMessage = ServiceErrorMessage.GetMessage(err);
+                    App.Logger.Error("Error: {@value1}", err);
+                }
+                finally
+                {
+                    _salesService.StoreEventCompleted -= handler;
+                }
+                App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
+                return response;
+            });
+        }
+
+        public Task<StoreSystemEventResponse> StoreSystemEventAsync(StoreSystemEventRequest request)
+        {
+            return Task.Run(() =>
+            {
+                // Starts faulted with an empty message, so a timeout returns a fault without text.
+                var response = new StoreSystemEventResponse() { IsFaulted = true, ExceptionMessage = "" };
+                var signal = new ManualResetEvent(false);
+
+                var handler = new StoreSystemEventCompletedEventHandler((s, e) =>
+                {
+                    // The event is only stored; a success carries no payload.
+                    if (e.Error == null)
+                        response = new StoreSystemEventResponse();
+                    else
+                    {
+                        App.Logger.Error("Error: {@value1}", e.Error);
+                        response = new StoreSystemEventResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
+                    }
+                    signal.Set();
+                }
+               );
+
+                try
+                {
+                    UpdateHeader();
+
+                    _salesService.StoreSystemEventCompleted += handler;
+
+                    App.Logger.Info("Calling StoreSystemEventAsync: {0} with UnrNumber {1} and Text {2}", _salesService.Url, request.unrNumber, request.text);
+
+                    _salesService.StoreSystemEventAsync(request.unrNumber, request.text);
+
+                    signal.WaitOne(15000);
+                }
+                catch (Exception err)
+                {
+                    response.ExceptionMessage = ServiceErrorMessage.GetMessage(err);
+                    App.Logger.Error("Error: {@value1}", err);
+                }
+                finally
+                {
+                    _salesService.StoreSystemEventCompleted -= handler;
                 }
                 App.Logger.Info("Result: {0}", JsonConvert.SerializeObject(response));
                 return response;

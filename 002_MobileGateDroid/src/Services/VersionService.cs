@@ -4,7 +4,7 @@ using MobileGate.Droid.Helper;
 using MobileGate.Droid.TorvozoVersionService;
 using MobileGate.Services;
 using Newtonsoft.Json;
-using TorvozoFormsVersionService;
+using SkidataFormsVersionService;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -47,7 +47,7 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        var mappedResult = Mapper.Map<TorvozoVersionService.EDWSVersionInfo[], TorvozoFormsVersionService.EDWSVersionInfo[]>(e.Result);
+                        var mappedResult = Mapper.Map<TorvozoVersionService.EDWSVersionInfo[], SkidataFormsVersionService.EDWSVersionInfo[]>(e.Result);
                         response = new GetEDWSVersionsResponse(mappedResult);
                     }
                     else

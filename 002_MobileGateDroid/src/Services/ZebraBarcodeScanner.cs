@@ -5,7 +5,7 @@ using Java.Lang;
 using MobileGate.Models;
 using MobileGate.Services;
 using MobileGate.Services.Logging;
-using TorvozoFormsSalesService;
+using SkidataFormsSalesService;
 using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 using System;
@@ -28,21 +28,21 @@ namespace MobileGate.Droid.Services
 
         #region Private Members
         /// <summary>
-        /// Several label types share one symbology: Ean8 maps to Ean13, and Upce0 and Upce1 map to
-        /// Upca. Label types not listed here reach listeners as BarcodeSymbologyEnum.None.
+        /// Several label types share one symbology: Ean13 and Ean8 map to EAN, and Upca, Upce0 and
+        /// Upce1 map to UPC. Label types not listed here reach listeners as BarcodeSymbologyEnum.Other.
         /// </summary>
         private Dictionary<ScanDataCollection.LabelType, BarcodeSymbologyEnum> BarcodesDictionary = new Dictionary<ScanDataCollection.LabelType, BarcodeSymbologyEnum>(){
-            { LabelType.Code128,    BarcodeSymbologyEnum.Code128 },
-            { LabelType.I2of5,      BarcodeSymbologyEnum.Interleaved25 },
-            { LabelType.Ean13,      BarcodeSymbologyEnum.Ean13 },
-            { LabelType.Ean8,       BarcodeSymbologyEnum.Ean13 },
-            { LabelType.Upca,       BarcodeSymbologyEnum.Upca },
-            { LabelType.Upce0,      BarcodeSymbologyEnum.Upca },
-            { LabelType.Upce1,      BarcodeSymbologyEnum.Upca },
-            { LabelType.Code39,     BarcodeSymbologyEnum.Code39 },
-            { LabelType.Code93,     BarcodeSymbologyEnum.Code93 },
-            { LabelType.Datamatrix, BarcodeSymbologyEnum.Datamatrix },
-            { LabelType.Msi,        BarcodeSymbologyEnum.MsiPlessy }
+            { LabelType.Code128,    BarcodeSymbologyEnum.Code_128 },
+            { LabelType.I2of5,      BarcodeSymbologyEnum.Interleaved_2Of5 },
+            { LabelType.Ean13,      BarcodeSymbologyEnum.EAN },
+            { LabelType.Ean8,       BarcodeSymbologyEnum.EAN },
+            { LabelType.Upca,       BarcodeSymbologyEnum.UPC },
+            { LabelType.Upce0,      BarcodeSymbologyEnum.UPC },
+            { LabelType.Upce1,      BarcodeSymbologyEnum.UPC },
+            { LabelType.Code39,     BarcodeSymbologyEnum.Code_39 },
+            { LabelType.Code93,     BarcodeSymbologyEnum.Code_93 },
+            { LabelType.Datamatrix, BarcodeSymbologyEnum.DataMatrix_2D },
+            { LabelType.Msi,        BarcodeSymbologyEnum.MSI }
         };
         private EMDKManager _emdkManager;
         private BarcodeManager _barcodeManager;
@@ -152,7 +152,7 @@ namespace MobileGate.Droid.Services
                     var config = _scanner.GetConfig();
                     // Aztec, MicroPDF, Pdf417, QrCode, D2of5, CodaBar, MicroQR and Tlc39 are
                     // decoded but have no dictionary entry, so they arrive as
-                    // BarcodeSymbologyEnum.None.
+                    // BarcodeSymbologyEnum.Other.
                     config.DecoderParams.I2of5.Enabled = true;
                     config.DecoderParams.Code128.Enabled = true;
                     config.DecoderParams.Code39.Enabled = true;
@@ -399,19 +399,19 @@ namespace MobileGate.Droid.Services
         }
 
         /// <summary>
-        /// A null or unmapped label type yields None.
+        /// A null or unmapped label type yields Other.
         /// </summary>
         private BarcodeSymbologyEnum GetFormat(ScanDataCollection.LabelType format)
         {
             if (format == null)
             {
-                return BarcodeSymbologyEnum.None;
+                return BarcodeSymbologyEnum.Other;
             }
             else
             {
                 if (!BarcodesDictionary.ContainsKey(format))
                 {
-                    return BarcodeSymbologyEnum.None;
+                    return BarcodeSymbologyEnum.Other;
                 }
                 return BarcodesDictionary[format];
             }

@@ -1,5 +1,6 @@
 using MobileGate.Services.Logging;
 using NLog;
+using ILogger = MobileGate.Services.Logging.ILogger;
 
 namespace MobileGate.Droid.Services.Logging
 {

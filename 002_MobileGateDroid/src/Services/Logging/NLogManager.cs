@@ -1,5 +1,6 @@
 using MobileGate.Services.Logging;
 using NLog;
+using ILogger = MobileGate.Services.Logging.ILogger;
 using System;
 using System.Runtime.CompilerServices;
 
