@@ -1,0 +1,93 @@
+// Stand-in for the Android.Widget and Android.Support.Design.Widget types of Mono.Android that 002 calls.
+using Android.Content;
+using Android.Graphics.Drawables;
+using Android.Text;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        public TextView(Context context) : base(context)
+        {
+        }
+
+        public string Text { get; set; } = string.Empty;
+
+        public string Hint { get; set; }
+
+        public InputTypes InputType { get; set; }
+
+        public int CurrentTextColor { get; private set; }
+
+        public void SetRawInputType(InputTypes type)
+        {
+            InputType = type;
+        }
+
+        public void SetTextColor(Android.Graphics.Color color)
+        {
+            CurrentTextColor = (int)color;
+        }
+    }
+
+    /// <summary>An editable text field with the theme's underline background.</summary>
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context)
+        {
+            Background = new Drawable();
+        }
+    }
+
+    /// <summary>A clickable text view with the theme's button background.</summary>
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context)
+        {
+            Background = new Drawable();
+            Clickable = true;
+        }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context context) : base(context)
+        {
+        }
+
+        public new class LayoutParams : ViewGroup.LayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public int LeftMargin { get; private set; }
+
+            public int TopMargin { get; private set; }
+
+            public int RightMargin { get; private set; }
+
+            public int BottomMargin { get; private set; }
+
+            public void SetMargins(int left, int top, int right, int bottom)
+            {
+                LeftMargin = left;
+                TopMargin = top;
+                RightMargin = right;
+                BottomMargin = bottom;
+            }
+        }
+    }
+}
+
+namespace Android.Support.Design.Widget
+{
+    /// <summary>The layout around a text field that shows the field's hint above it.</summary>
+    public class TextInputLayout : Android.Widget.LinearLayout
+    {
+        public TextInputLayout(Context context) : base(context)
+        {
+        }
+    }
+}
