@@ -58,6 +58,7 @@ namespace MobileGate.Tests
             while ((line = _server.StandardOutput.ReadLine()) != null && !line.Contains("Now listening"))
             {
             }
+            Assert.True(line != null, "the server stand-in did not start");
             new Thread(() => _server.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
 
             AndroidHost.StartMainActivity(typeof(MainActivity).Assembly);
