@@ -291,7 +291,8 @@ namespace MobileGate.ViewModels
 
         /// <summary>
         /// A terminal needs the currency region for card payments; when none is set yet, the
-        /// region whose currency matches the configured currency symbol is taken.
+        /// region whose currency matches the configured currency symbol is taken. A symbol that
+        /// several currencies share, such as "$", stands for the one most regions use.
         /// </summary>
         void SetCurrencyRegion()
         {
@@ -302,7 +303,10 @@ namespace MobileGate.ViewModels
             {
                 RegionInfo region = CultureInfo.GetCultures(CultureTypes.SpecificCultures)
                     .Select(c => new RegionInfo(c.Name))
-                    .FirstOrDefault(r => r.ISOCurrencySymbol == currencySymbol || r.CurrencySymbol == currencySymbol);
+                    .Where(r => r.ISOCurrencySymbol == currencySymbol || r.CurrencySymbol == currencySymbol)
+                    .GroupBy(r => r.ISOCurrencySymbol)
+                    .OrderByDescending(g => g.Count())
+                    .FirstOrDefault()?.First();
 
                 if (region != null)
                 {

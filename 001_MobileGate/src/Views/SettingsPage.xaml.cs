@@ -42,6 +42,9 @@ namespace MobileGate.Views
             {
                 NavigateAsync(() => new MobileGate.Views.Settings.TicketFormatsPage(), false);
             });
+            // Opened from the menu this page is the root of its navigation page, which subscribes
+            // only pushed pages; the format caption follows the choice either way.
+            _svm.Subscribe();
 
             this.SizeChanged += SettingsPage_SizeChanged;
         }
