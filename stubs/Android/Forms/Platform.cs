@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using Stubs.Host;
 using Xamarin.Forms.Internals;
 using AActivity = global::Android.App.Activity;
@@ -191,6 +192,11 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>Platform-enables the element and its descendants (list rows included) and gives each its exported renderer.</summary>
         void Realize(Element element)
         {
+            if (element is NavigationPage navigationPage)
+            {
+                ((INavigationPageController)navigationPage).PopRequested -= OnPopRequested;
+                ((INavigationPageController)navigationPage).PopRequested += OnPopRequested;
+            }
             if (element is VisualElement visualElement)
             {
                 visualElement.IsPlatformEnabled = true;
@@ -214,6 +220,17 @@ namespace Xamarin.Forms.Platform.Android
                     Realize(child);
                 }
             }
+        }
+
+        /// <summary>
+        /// As the Android navigation renderer does, a pop ends after its transition, on a later turn
+        /// of the UI thread: until then the page that leaves is still on the stack.
+        /// </summary>
+        static void OnPopRequested(object sender, NavigationRequestedEventArgs e)
+        {
+            var transition = new TaskCompletionSource<bool>();
+            AndroidHost.Post(() => transition.SetResult(true));
+            e.Task = transition.Task;
         }
 
         void ShowAlert(AlertArguments arguments)

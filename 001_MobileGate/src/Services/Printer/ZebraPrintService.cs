@@ -195,7 +195,7 @@ namespace MobileGate.Services.Printer
                         SkidataFormsSalesService.FontSizeEnum fontSize = SkidataFormsSalesService.FontSizeEnum.Normal;
                         if (Common.Current.PrintBarcodeType == Models.EnumTypes.PrintBarcodeType.QrCode)
                         {
-                            zpl = $"{zpl} ^ FO{printObject.Position.ToString()},{posY.ToString()}^BY2,3,{posY.ToString()}^BQN,2,10^FDMA,{printObject.BarcodeValue}^FS";
+                            zpl = $"{zpl}^FO{printObject.Position.ToString()},{posY.ToString()}^BY2,3,{posY.ToString()}^BQN,2,10^FDMA,{printObject.BarcodeValue}^FS";
                             // Moves Y down past the QR code, then prints its value underneath,
                             // centred.
                             posY += 219;
@@ -214,9 +214,7 @@ namespace MobileGate.Services.Printer
                         {
                             int posBarcode = 69;
                             int barcodeHeight = 110;
-                            // This adds its own ^XZ, so the label is closed again by the ^XZ added
-                            // after the loop.
-                            zpl = $"{zpl}^FO{posBarcode.ToString()},{posY.ToString()}^BY3,2,{barcodeHeight.ToString()}^B2N^FD{printObject.BarcodeValue}^FS^XZ";
+                            zpl = $"{zpl}^FO{posBarcode.ToString()},{posY.ToString()}^BY3,2,{barcodeHeight.ToString()}^B2N^FD{printObject.BarcodeValue}^FS";
                             posY += barcodeHeight;
                             LastFontSizeInPoints = ZplLabel.GetFontSizeInPoints(fontSize);
                         }
@@ -232,7 +230,7 @@ namespace MobileGate.Services.Printer
             string zplLable = $"{zplHeader}{zpl}^XZ";
             {
                 string dateFormat = "yyyy/MM/dd";
-                var dateNow = default(DateTime).ToString(dateFormat);
+                var dateNow = DateTime.Now.ToString(dateFormat);
                 // Any {0} in the label text is replaced by the date; a literal brace in the
                 // printed text would make string.Format throw.
                 var zplData = string.Format(zplLable, dateNow);

@@ -1,0 +1,274 @@
+using MobileGate.Controls;
+using MobileGate.Models;
+using MobileGate.Services;
+using MobileGate.ViewModels;
+using MobileGate.ViewModels.IssueTicket;
+using MobileGate.Views;
+using MobileGate.Views.Entrance;
+using MobileGate.Views.Payment;
+using SkidataFormsSalesService;
+using Stubs.Host;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Xamarin.Forms;
+using Xunit;
+using static MobileGate.Models.EnumTypes;
+
+namespace MobileGate.Tests
+{
+    [Collection("app")]
+    public class EntranceTests
+    {
+        readonly AppFixture _app;
+
+        public EntranceTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void ModeTilesFollowTheUsersRights()
+        {
+            var page = Start("Berger", "1234");
+            Assert.True(Tile(page, "validationButton").IsEnabled);
+            Assert.Equal("Transfer", Tile(page, "entranceOrTransferButton").Text);
+
+            page = Start("Koch", "5678");
+            Assert.False(Tile(page, "validationButton").IsEnabled);
+            Assert.True(Tile(page, "entranceOrTransferButton").IsEnabled);
+            Assert.True(Tile(page, "exitButton").IsEnabled);
+            Assert.Equal("Entrance", Tile(page, "entranceOrTransferButton").Text);
+        }
+
+        [Fact]
+        public void TicketForThePlateIsPrintedWithTheChosenArticleAndReprinted()
+        {
+            Start("Koch", "5678");
+            EnterPlate("2ENT123");
+            // The list opens on the current article (the standard one), so another is chosen first.
+            PickArticle("Event flat rate");
+            PickArticle("Standard ticket");
+
+            Tap("printTicketOrPayOnEntryBtn");
+            WaitFor<LicensePlate>();
+            var ticket = _app.TakePrinted();
+            Assert.Contains("^FDStandard ticket^FS", ticket);
+            Assert.Contains("^FD2ENT123^FS", ticket);
+            Assert.Matches(@"\^B2N\^FD\d+\^FS", ticket);
+            // The fields after the barcode stay inside the one label.
+            Assert.EndsWith("^XZ", ticket);
+            Assert.Equal(ticket.Length - 3, ticket.IndexOf("^XZ"));
+
+            Tap(Find<Button>(b => b.Text == "Reprint ticket"));
+            Assert.Equal(ticket, WaitForPrinted("^XA"));
+        }
+
+        [Fact]
+        public void PayOnEntryPrintsTheTicketAndShowsThePrice()
+        {
+            Start("Koch", "5678");
+            EnterPlate("2POE456");
+            PickArticle("Event flat rate");
+
+            Tap("printTicketOrPayOnEntryBtn");
+            var payment = WaitFor<PaymentExecutionPage>();
+            Assert.Equal("$15.00", _app.Ui(() => payment.FindByName<Label>("priceAmount").Text));
+            var ticket = _app.TakePrinted();
+            Assert.Contains("^FDEvent flat rate^FS", ticket);
+            Assert.Contains("^FD$ 15.00^FS", ticket);
+
+            // The ticket page took itself off the stack.
+            AndroidHost.PressBack();
+            WaitFor<LicensePlate>();
+        }
+
+        [Fact]
+        public void LostTicketPrintsItsTicketThenShowsItsPrice()
+        {
+            Start("Berger", "1234");
+            Tap("exitButton");
+            WaitFor<PaymentPage>();
+
+            Tap("cancelOrLostTicketBtn");
+            var payment = WaitFor<PaymentExecutionPage>();
+            Assert.Equal("$30.00", _app.Ui(() => payment.FindByName<Label>("priceAmount").Text));
+            var ticket = _app.TakePrinted();
+            Assert.Contains("^FDReplacement ticket^FS", ticket);
+            Assert.Contains("^FDLost ticket^FS", ticket);
+            Assert.Contains("^FD$ 30.00^FS", ticket);
+
+            // Leaving the payment unsubscribes it from the card-payment message.
+            AndroidHost.PressBack();
+            WaitFor<PaymentPage>();
+        }
+
+        [Fact]
+        public void LogoutShowsTheLoginAndPrintsTheShiftEnd()
+        {
+            Start("Berger", "1234");
+            var issued = DependencyService.Get<ISalesService>().BeginEntryTransactionAsync(new BeginEntryTransactionRequest { articleID = 1, autoCommit = true }).Result;
+            Assert.False(issued.IsFaulted, issued.ExceptionMessage);
+
+            var menu = AndroidHost.ShownPages.OfType<MasterDetailPageMaster>().Single();
+            AndroidHost.TapRow(menu.ModiListView, 2);
+
+            WaitFor<LoginPage>();
+            Assert.Null(Common.Current.LoginResponse);
+            var shiftEnd = WaitForPrinted("^XZ");
+            Assert.Contains("^FDShift end^FS", shiftEnd);
+            Assert.Equal("Anna Berger", Row(shiftEnd, "Operator"));
+            Assert.Equal("1", Row(shiftEnd, "Entry tickets"));
+            Assert.Equal("0", Row(shiftEnd, "Payments"));
+        }
+
+        [Fact]
+        public void ExpiredSessionAlertsAndReturnsToTheLogin()
+        {
+            Start("Koch", "5678");
+            var idle = Stopwatch.StartNew();
+            EnterPlate("2EXP789");
+
+            // The fixture's server drops a session after 30 s without a call.
+            Thread.Sleep(TimeSpan.FromSeconds(30.5) - idle.Elapsed);
+            Tap("printTicketOrPayOnEntryBtn");
+
+            Assert.Equal("Your session has expired. Please log in again.", Answer());
+            WaitFor<LoginPage>();
+            Assert.Null(Common.Current.LoginResponse);
+            Assert.Equal(string.Empty, _app.TakePrinted());
+        }
+
+        [Fact]
+        public void QrTicketPlacesTheCodeAtItsFieldOrigin()
+        {
+            Start("Berger", "1234");
+            var viewModel = _app.Ui(() => new IssueTicketViewModel(null));
+            Common.Current.PrintBarcodeType = PrintBarcodeType.QrCode;
+            try
+            {
+                _app.Ui(() => viewModel.PrintOrPayOnEntryCommand.Execute(null));
+                Assert.Matches(@"\^FO10,\d+\^BY2,3,\d+\^BQN,2,10\^FDMA,\d+\^FS", WaitForPrinted("^XZ"));
+            }
+            finally
+            {
+                Common.Current.PrintBarcodeType = PrintBarcodeType.Barcode;
+            }
+        }
+
+        [Fact]
+        public void DateFieldOfAPrintedTextIsToday()
+        {
+            _app.Login();
+            _app.TakePrinted();
+            var page = new PrintPage { PrintObjects = new PrintObject[] { new PrintText { Position = 10, Text = "Printed {0}", FontSize = FontSizeEnum.Normal, Alignment = AlignmentEnum.Left } } };
+
+            Assert.Null(App.PrintService.Print(new[] { page }));
+            Assert.Contains("^FDPrinted " + DateTime.Now.ToString("yyyy/MM/dd") + "^FS", _app.TakePrinted());
+        }
+
+        #region Helper methods
+
+        /// <summary>Logged out, then logged in and on the mode screen, as the login page does.</summary>
+        SelectModePage Start(string lastName, string password)
+        {
+            _app.Ui(MobileGateMasterDetailPage.ResetCommonInfo_GoToLoginPage);
+            Assert.NotNull(_app.Login(lastName, password: password).LoginResponse);
+            _app.Ui(() => Application.Current.MainPage = new MobileGateMasterDetailPage());
+            var page = WaitFor<SelectModePage>();
+            _app.TakePrinted();
+            return page;
+        }
+
+        /// <summary>From the mode screen: the entrance tile, the plate, Confirm; returns the ticket page.</summary>
+        IssueTicketPage EnterPlate(string plate)
+        {
+            Tap("entranceOrTransferButton");
+            var platePage = WaitFor<LicensePlate>();
+            AndroidHost.Type(Named<Entry>(platePage, "barcodeEntry"), plate);
+            Tap(Find<Button>(b => b.Text == "Confirm"));
+            return WaitFor<IssueTicketPage>();
+        }
+
+        void PickArticle(string name)
+        {
+            Tap("articlesButton");
+            WaitFor<ArticlesPage>();
+            var list = Find<ListView>(l => true);
+            AndroidHost.TapRow(list, _app.Ui(() => ((IEnumerable<CustomListItem>)list.ItemsSource).ToList().FindIndex(i => i.Title == name)));
+            var page = WaitFor<IssueTicketPage>();
+            Assert.Equal(name, _app.Ui(() => page.FindByName<FrameImageButton>("articlesButton").Text));
+        }
+
+        /// <summary>The ZPL printed from now on, once it holds the text.</summary>
+        string WaitForPrinted(string text)
+        {
+            var printed = string.Empty;
+            _app.WaitUntil(() => (printed += _app.TakePrinted()).Contains(text));
+            return printed;
+        }
+
+        /// <summary>The right-hand value of a label's row in the printed ZPL (the next field).</summary>
+        static string Row(string zpl, string label)
+        {
+            var lines = zpl.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).ToList();
+            var next = lines[lines.FindIndex(l => l.EndsWith("^FD" + label + "^FS")) + 1];
+            return next.Substring(next.LastIndexOf("^FD") + 3).Replace("^FS", string.Empty);
+        }
+
+        /// <summary>Answers the alert with OK; returns its text.</summary>
+        string Answer()
+        {
+            _app.WaitUntil(() => AndroidHost.Dialogs.Any());
+            var message = _app.Ui(() => AndroidHost.Dialogs.Last().Message);
+            Assert.True(AndroidHost.Answer("OK"));
+            return message;
+        }
+
+        Page Current() => AndroidHost.ShownPages.Last();
+
+        T WaitFor<T>() where T : Page
+        {
+            _app.WaitUntil(() => Current() is T);
+            return (T)Current();
+        }
+
+        T Named<T>(Page page, string name) where T : Element => _app.Ui(() => page.FindByName<T>(name));
+
+        /// <summary>A mode tile's enabled state and caption, read on the UI thread.</summary>
+        (bool IsEnabled, string Text) Tile(Page page, string name) => _app.Ui(() =>
+        {
+            var tile = page.FindByName<FrameImageButton>(name);
+            return (tile.IsEnabled, tile.Text);
+        });
+
+        void Tap(string name) => Tap(Named<Element>(Current(), name));
+
+        void Tap(Element element)
+        {
+            Assert.True(AndroidHost.Tap(element));
+            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
+        }
+
+        T Find<T>(Func<T, bool> match) where T : Element => _app.Ui(() => All<T>(Current()).First(match));
+
+        static IEnumerable<T> All<T>(Element root) where T : Element
+        {
+            foreach (var child in ((IElementController)root).LogicalChildren.Where(c => !(c is Page)))
+            {
+                if (child is T found)
+                {
+                    yield return found;
+                }
+                foreach (var inner in All<T>(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        #endregion
+    }
+}
