@@ -1,0 +1,339 @@
+using MobileGate.Controls;
+using MobileGate.Services;
+using MobileGate.ViewModels;
+using MobileGate.Views;
+using MobileGate.Views.Functions;
+using MobileGate.Views.Transfer;
+using MobileGate.Views.Validation;
+using SkidataFormsSalesService;
+using Stubs.Host;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+using FunctionsTicketPage = MobileGate.Views.Functions.ReadTicketInputPage;
+using TransferPlatePage = MobileGate.Views.Transfer.ReadLicensePlatePage;
+using TransferTicketPage = MobileGate.Views.Transfer.ReadTicketInputPage;
+using ValidationKindsPage = MobileGate.Views.Validation.ValidationsPage;
+using ValidationPlatePage = MobileGate.Views.Validation.ReadLicensePlatePage;
+using ValidationTicketPage = MobileGate.Views.Validation.ReadTicketInputPage;
+
+namespace MobileGate.Tests
+{
+    /// <summary>
+    /// Electronic validation, transfer and read ticket data, each from the mode screen with a
+    /// barcode, a licence plate and an external card; and the two sales calls no screen uses yet.
+    /// </summary>
+    [Collection("app")]
+    public class ReadTransferValidationTests
+    {
+        const string ShortTerm = "Handheld Short-term";
+        const string LongTerm = "Handheld Long-term exit";
+
+        // The one external card on site (stubs/Servers/data.json), in Short-term.
+        static readonly GenericIdentification Card = new GenericIdentification { Identificator = "CP-100200", ExternalCardSystemId = 1 };
+
+        readonly AppFixture _app;
+
+        public ReadTransferValidationTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void ElectronicValidationIsInsertedForBarcodePlateAndCard()
+        {
+            Start(ShortTerm);
+            var ticket = Issue(null);
+            var plate = new LicensePlateIdentification { LicenseNo = "EV 2401" };
+            Issue(plate.LicenseNo);
+            Tap("validationButton");
+            WaitFor<ValidationKindsPage>();
+
+            Tap("barcodeBtn");
+            WaitFor<ValidationTicketPage>();
+            Type("barcodeEntry", ticket.Identificator);
+            Tap("scanSendTicketBtn");
+            Assert.Equal("Validation successful.", Validate("Shop $1 off", "Theater 25 %"));
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
+
+            // A second tap on a row unchecks it.
+            Back<ValidationKindsPage>();
+            Tap("licenseBtn");
+            WaitFor<ValidationPlatePage>();
+            Type("entry", plate.LicenseNo);
+            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Assert.Equal("Validation successful.", Validate("Theater 25 %", "Theater 25 %", "Shop $1 off"));
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
+
+            // The card is of the standard system; under the other system it is unknown.
+            Back<ValidationKindsPage>();
+            Tap("extCardSystem");
+            WaitFor<ReadExtCardSysPage>();
+            PickCardSystem("Fleet card");
+            Type("entry", Card.Identificator);
+            Tap("executeBtn");
+            Assert.Contains("Unknown ticket.", Validate("Shop $1 off"));
+            PickCardSystem("City parking card");
+            Tap("executeBtn");
+            Assert.Equal("Validation successful.", Validate("Shop $1 off"));
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
+
+            Assert.Contains("Shop $1 off", TicketData(ticket));
+            Assert.Contains("Theater 25 %", TicketData(ticket));
+            Assert.Contains("Shop $1 off", TicketData(plate));
+            Assert.DoesNotContain("Theater 25 %", TicketData(plate));
+            Assert.Contains("Shop $1 off", TicketData(Card));
+        }
+
+        [Fact]
+        public void TransferMovesTheCarFromTheTransferFromArea()
+        {
+            _app.Login(deviceName: ShortTerm);
+            var ticket = Issue(null);
+            var plate = new LicensePlateIdentification { LicenseNo = "TR 2501" };
+            Issue(plate.LicenseNo);
+            Start(LongTerm);
+            Tap("entranceOrTransferButton");
+            WaitFor<TransferPage>();
+
+            Tap("barcodeBtn");
+            WaitFor<TransferTicketPage>();
+            Assert.Equal("Short-term -> Long-term", Find<UpperPartIssueTicketPayment>().AreaName);
+            Type("barcodeEntry", ticket.Identificator);
+            Tap("scanSendTicketBtn");
+            Assert.Equal("Transfer successful.", Answer());
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
+
+            Back<TransferPage>();
+            Tap("licenseBtn");
+            WaitFor<TransferPlatePage>();
+            Type("entry", plate.LicenseNo);
+            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Assert.Equal("Transfer successful.", Answer());
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
+
+            Back<TransferPage>();
+            Tap("extCardSystem");
+            WaitFor<ExtCardSystemsPage>();
+            Type("entry", Card.Identificator);
+            Tap("executeBtn");
+            Assert.Equal("Transfer successful.", Answer());
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
+
+            // Now in Long-term, the car cannot be transferred into it again.
+            Type("entry", Card.Identificator);
+            Tap("executeBtn");
+            Assert.Contains("is in area Long-term, not in Short-term.", Answer());
+
+            Assert.Equal("Long-term", Row(ticket, "Area"));
+            Assert.Equal("Long-term", Row(plate, "Area"));
+            Assert.Equal("Long-term", Row(Card, "Area"));
+        }
+
+        [Fact]
+        public void ReadTicketShowsItsDataAndPrintsIt()
+        {
+            Start(ShortTerm);
+            var plate = new LicensePlateIdentification { LicenseNo = "RD 2601" };
+            var ticket = Issue(plate.LicenseNo);
+            Tap("functionsButton");
+            WaitFor<FunctionsPage>();
+            Tap("readTicketBtn");
+            WaitFor<ReadTickePage>();
+            _app.TakePrinted();
+
+            Tap("barcodeBtn");
+            WaitFor<FunctionsTicketPage>();
+            Type("barcodeEntry", ticket.Identificator);
+            Tap("scanSendTicketBtn");
+            var data = WaitFor<ShowPrintPageDataPage>();
+            Assert.Contains(ticket.Identificator, Texts());
+            Assert.Contains("RD 2601", Texts());
+            AndroidHost.TapToolbarItem(data.ToolbarItems.Single());
+            WaitFor<FunctionsTicketPage>();
+            var printed = _app.TakePrinted();
+            Assert.Contains("Ticket information", printed);
+            Assert.Contains(ticket.Identificator, printed);
+
+            Back<ReadTickePage>();
+            Tap("licenseBtn");
+            WaitFor<LicensePlatePage>();
+            Type("entry", "NO 0000");
+            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Assert.Contains("Unknown ticket.", Answer());
+            Type("entry", plate.LicenseNo);
+            Assert.True(AndroidHost.Tap(Find<Button>()));
+            WaitFor<ShowPrintPageDataPage>();
+            Assert.Contains(ticket.Identificator, Texts());
+
+            Back<LicensePlatePage>();
+            Back<ReadTickePage>();
+            Tap("extCardSystem");
+            WaitFor<ReadExtCardSystemPage>();
+            Type("entry", Card.Identificator);
+            Tap("executeBtn");
+            WaitFor<ShowPrintPageDataPage>();
+            Assert.Contains("City parking card", Texts());
+            Assert.Contains(Card.Identificator, Texts());
+        }
+
+        [Fact]
+        public void CancelLastTransferMovesTheCarBack()
+        {
+            _app.Login(deviceName: ShortTerm);
+            var ticket = Issue(null);
+            _app.Login(deviceName: LongTerm);
+            var sales = DependencyService.Get<ISalesService>();
+            Assert.False(sales.ExecuteTransferAsync(new ExecuteTransferRequest { ticketId = ticket }).Result.IsFaulted);
+            Assert.Equal("Long-term", Row(ticket, "Area"));
+
+            var response = sales.CancelLastTransferAsync(new CancelLastTransferRequest()).Result;
+
+            Assert.False(response.IsFaulted, response.ExceptionMessage);
+            Assert.Equal("Short-term", Row(ticket, "Area"));
+        }
+
+        [Fact]
+        public void VoidEntryTransactionTakesBackTheTicket()
+        {
+            _app.Login(deviceName: ShortTerm);
+            var ticket = Issue(null);
+            var sales = DependencyService.Get<ISalesService>();
+
+            var response = sales.VoidEntryTransactionAsync(new VoidEntryTransactionRequest { ticketId = ticket }).Result;
+
+            Assert.False(response.IsFaulted, response.ExceptionMessage);
+            var read = sales.ReadCardAsync(new ReadCardRequest { ticketId = ticket }).Result;
+            Assert.True(read.IsFaulted);
+            Assert.Contains("Unknown ticket.", read.ExceptionMessage);
+        }
+
+        #region Helper methods
+
+        /// <summary>Logs in and shows the mode screen, as the login page does.</summary>
+        void Start(string device)
+        {
+            // An alert left open before would take the back key.
+            while (AndroidHost.Dialogs.Any())
+            {
+                AndroidHost.PressBack();
+                AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
+            }
+            Assert.NotNull(_app.Login(deviceName: device).LoginResponse);
+            _app.Ui(() => Application.Current.MainPage = new MobileGateMasterDetailPage());
+            WaitFor<SelectModePage>();
+        }
+
+        /// <summary>A new standard ticket in the logged-in device's area.</summary>
+        BarcodeIdentification Issue(string licensePlate)
+        {
+            var response = DependencyService.Get<ISalesService>().BeginEntryTransactionAsync(new BeginEntryTransactionRequest { articleID = 1, licensePlate = licensePlate, autoCommit = true }).Result;
+            Assert.False(response.IsFaulted, response.ExceptionMessage);
+            return (BarcodeIdentification)response.entryTransactionInfo.TicketId;
+        }
+
+        /// <summary>The texts of the back office's data of the ticket.</summary>
+        List<string> TicketData(Identification id)
+        {
+            var response = DependencyService.Get<ISalesService>().ReadCardAsync(new ReadCardRequest { ticketId = id }).Result;
+            Assert.False(response.IsFaulted, response.ExceptionMessage);
+            return response.cardPrintData.SelectMany(p => p.PrintObjects).OfType<PrintText>().Select(t => t.Text).ToList();
+        }
+
+        /// <summary>The value of a row of the back office's ticket data.</summary>
+        string Row(Identification id, string label)
+        {
+            var texts = TicketData(id);
+            return texts[texts.IndexOf(label) + 1];
+        }
+
+        /// <summary>Taps the rows of the validations, finishes and answers the alert; returns its text.</summary>
+        string Validate(params string[] taps)
+        {
+            var page = WaitFor<ElectronicValidationsPage>();
+            foreach (var validation in taps)
+            {
+                TapRow(validation);
+            }
+            AndroidHost.TapToolbarItem(page.ToolbarItems.Single());
+            var message = Answer();
+            _app.WaitUntil(() => !(Current() is ElectronicValidationsPage));
+            return message;
+        }
+
+        void PickCardSystem(string name)
+        {
+            Tap("extCardSysListBtn");
+            WaitFor<ExtCardSystemsListPage>();
+            TapRow(name);
+            _app.WaitUntil(() => !(Current() is ExtCardSystemsListPage));
+        }
+
+        void TapRow(string title)
+        {
+            var list = Find<ListView>();
+            AndroidHost.TapRow(list, _app.Ui(() => ((IEnumerable<CustomListItem>)list.ItemsSource).ToList().FindIndex(i => i.Title == title)));
+            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
+        }
+
+        /// <summary>Answers the alert with OK; returns its text.</summary>
+        string Answer()
+        {
+            _app.WaitUntil(() => AndroidHost.Dialogs.Any());
+            var message = _app.Ui(() => AndroidHost.Dialogs.Last().Message);
+            Assert.True(AndroidHost.Answer("OK"));
+            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
+            return message;
+        }
+
+        Page Current() => AndroidHost.ShownPages.Last();
+
+        T WaitFor<T>() where T : Page
+        {
+            _app.WaitUntil(() => Current() is T);
+            return (T)Current();
+        }
+
+        void Back<T>() where T : Page
+        {
+            AndroidHost.PressBack();
+            WaitFor<T>();
+        }
+
+        void Tap(string name)
+        {
+            var page = Current();
+            Assert.True(AndroidHost.Tap(_app.Ui(() => page.FindByName<Element>(name))));
+            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
+        }
+
+        void Type(string name, string text)
+        {
+            var page = Current();
+            AndroidHost.Type(_app.Ui(() => page.FindByName<Entry>(name)), text);
+        }
+
+        List<string> Texts() => _app.Ui(() => All<Label>(Current()).Select(l => l.Text).ToList());
+
+        T Find<T>() where T : Element => _app.Ui(() => All<T>(Current()).First());
+
+        static IEnumerable<T> All<T>(Element root) where T : Element
+        {
+            foreach (var child in ((IElementController)root).LogicalChildren.Where(c => !(c is Page)))
+            {
+                if (child is T found)
+                {
+                    yield return found;
+                }
+                foreach (var inner in All<T>(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        #endregion
+    }
+}
