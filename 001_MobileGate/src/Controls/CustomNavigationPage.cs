@@ -17,6 +17,9 @@ namespace MobileGate.Controls
             BarBackgroundColor = ThemeConstants.YNeutral_SkidataYellow;
 
             PopRequested += CustomNavigationPage_PopRequested;
+            // A page taken out of the stack without a pop leaves too, so its view model is
+            // disposed as well.
+            RemovePageRequested += (s, e) => (e.Page.BindingContext as BaseViewModel)?.Dispose();
 
             // This is attached after the base constructor has placed the root, so the root page's
             // view model is not subscribed here.
@@ -41,6 +44,18 @@ namespace MobileGate.Controls
                 }
             }
 
+        }
+
+        /// <summary>
+        /// For a stack dropped as a whole (a new detail page, or the login page), which raises no
+        /// pop: disposes the view models of all its pages.
+        /// </summary>
+        public void DisposeViewModels()
+        {
+            foreach (Page page in Navigation.NavigationStack)
+            {
+                (page.BindingContext as BaseViewModel)?.Dispose();
+            }
         }
 
         private void CustomNavigationPage_Pushed(object sender, NavigationEventArgs e)

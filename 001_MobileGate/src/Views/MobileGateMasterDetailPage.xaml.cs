@@ -26,6 +26,7 @@ namespace MobileGate.Views
         public static void ResetCommonInfo_GoToLoginPage()
         {
             ResetCommonInfo();
+            ((Application.Current.MainPage as MasterDetailPage)?.Detail as CustomNavigationPage)?.DisposeViewModels();
             Application.Current.MainPage = new CustomNavigationPage(new LoginPage());
         }
 
@@ -46,6 +47,7 @@ namespace MobileGate.Views
                 var page = (Page)Activator.CreateInstance(item.TargetType);
                 page.Title = item.Title;
 
+                (Detail as CustomNavigationPage)?.DisposeViewModels();
                 Detail = new CustomNavigationPage(page);
             }
 

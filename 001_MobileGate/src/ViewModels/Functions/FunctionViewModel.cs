@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
 using MobileGate.Services;
+using MobileGate.ViewModels.Payment;
 using SkiData.ElectronicPayment;
 using SkidataFormsSalesService;
 using Xamarin.Forms;
@@ -11,8 +13,8 @@ using Xamarin.Forms;
 namespace MobileGate.ViewModels.Functions
 {
     /// <summary>
-    /// Functions page: cancels the last payment. The money goes back the way it came: a card
-    /// payment is voided on the terminal, a cash payment is paid out by the operator.
+    /// Functions page: cancels the last payment. A cash payment is paid out by the operator; for a
+    /// card payment the operator chooses between a void on the terminal and a cash payout.
     /// </summary>
     public class FunctionViewModel : BaseViewModel
     {
@@ -33,6 +35,17 @@ namespace MobileGate.ViewModels.Functions
         {
             get => _isCancelEnabled;
             set => SetProperty(ref _isCancelEnabled, value);
+        }
+
+        private CustomListViewModel<PaymentMethod> _payoutMethods;
+        /// <summary>
+        /// Set after a card payment is cancelled: the ways to pay the amount back, which
+        /// FunctionsPage lists on CancellationPayoutMethodsPage.
+        /// </summary>
+        public CustomListViewModel<PaymentMethod> PayoutMethods
+        {
+            get => _payoutMethods;
+            set => SetProperty(ref _payoutMethods, value);
         }
         #endregion
 
@@ -81,9 +94,24 @@ namespace MobileGate.ViewModels.Functions
                 return;
             }
 
+            Common.Current.LastTransactionCreditCardRef = null;
+            // The page is free again while the operator chooses; the chosen payout runs after.
+            IsBusy = false;
+            PayoutMethods = new CustomListViewModel<PaymentMethod>
+            {
+                CustomItems = new List<PaymentMethod>
+                {
+                    new PaymentMethod { Title = FormatString.AddSpace(LocalizedValues.CreditCardPayout, amount), PaymentType = EnumTypes.PaymentMethodEnum.CreditCard, TargetAction = () => CreditCardPayout(returnMoney, txnRef, amount) },
+                    new PaymentMethod { Title = FormatString.AddSpace(LocalizedValues.AskToPayoutWithCashAmount, amount), PaymentType = EnumTypes.PaymentMethodEnum.Cash, TargetAction = () => AlertCashPayout(amount) }
+                }
+            };
+        }
+
+        async void CreditCardPayout(Money returnMoney, string txnRef, string amount)
+        {
+            IsBusy = true;
             // The terminal call can take a while, so it runs off the UI thread.
             TransactionResult result = await Task.Run(() => CreditCardHelper.ExecuteVoid(returnMoney, txnRef));
-            Common.Current.LastTransactionCreditCardRef = null;
 
             if (result == null || !result.Success)
             {

@@ -25,14 +25,17 @@ namespace MobileGate.Views.Functions
             {
                 NavigateAsync(() => new ReadTickePage());
             });
-            // The override only forwards to the base, so this subscription adds no page-specific
-            // handling yet.
             viewModel.PropertyChanged += ViewModel_PropertyChanged;
         }
 
         protected override void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.ViewModel_PropertyChanged(sender, e);
+            // A cancelled card payment offers its payout methods on their own page.
+            if (e.PropertyName == nameof(_functionViewModel.PayoutMethods) && _functionViewModel.PayoutMethods != null)
+            {
+                NavigateAsync(() => new CancellationPayoutMethodsPage(_functionViewModel.PayoutMethods));
+            }
         }
 
 

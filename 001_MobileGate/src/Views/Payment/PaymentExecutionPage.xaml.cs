@@ -65,6 +65,11 @@ namespace MobileGate.Views.Payment
                     paidButton.Command.Execute(true);
                 });
             }
+            else if (e.PropertyName == nameof(_paymentExecutionViewModel.ValidationName))
+            {
+                // The validation is booked after OnAppearing has run, so the label follows its text.
+                validationLabel.IsVisible = !String.IsNullOrWhiteSpace(_paymentExecutionViewModel.ValidationName);
+            }
         }
 
         protected override void OnAppearing()
