@@ -1,8 +1,8 @@
 namespace MobileGate.Validation
 {
     /// <summary>
-    /// Passes while the text can still become an IPv4 address by typing on, e.g. "", "192.168."
-    /// or "10.0.0.1"; fails for "192.168..1", "300.1" or "1.2.3.4.5".
+    /// Passes while the text can still become an IPv4 address by typing on, e.g. "", "127.0."
+    /// or "127.0.0.1"; fails for "127..0.1", "300.1" or "1.2.3.4.5".
     /// </summary>
     public class CanBeIpAddress : IValidationRule<string>
     {

@@ -119,25 +119,21 @@ namespace MobileGate.ViewModels
         /// </summary>
         protected void HandleErrorMessage(IServiceMessage response, string errorMsg, Action<bool> callback)
         {
+            AlertMessage alert;
             if (response.ExceptionMessage != null && response.ExceptionMessage.Contains(ServerErrorConstant.SessionInvalid))
             {
-                AlertMessage = new AlertMessage
+                alert = HelperClass.CreateErrorAlert(LocalizedValues.SessionTimedOutLoginAgain);
+                alert.Callback = res =>
                 {
-                    MessageTyp = EnumTypes.MessageType.Error,
-                    Title = LocalizedValues.ErrorTxt,
-                    Message = LocalizedValues.SessionTimedOutLoginAgain,
-                    Cancel = LocalizedValues.OkButtonTxt,
-                    Callback = res =>
-                    {
-                        SessionExpired = true;
-                    }
+                    SessionExpired = true;
                 };
-                return;
             }
-
-            // The service message already starts with a line break.
-            AlertMessage alert = HelperClass.CreateErrorAlert(errorMsg + response.ExceptionMessage);
-            alert.Callback = callback;
+            else
+            {
+                // The service message already starts with a line break.
+                alert = HelperClass.CreateErrorAlert(errorMsg + response.ExceptionMessage);
+                alert.Callback = callback;
+            }
             AlertMessage = alert;
         }
 

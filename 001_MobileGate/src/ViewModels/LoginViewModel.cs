@@ -170,13 +170,7 @@ namespace MobileGate.ViewModels
         /// </summary>
         public static AlertMessage CanNotConnectToServer(string exceptionMessage)
         {
-            return new AlertMessage
-            {
-                MessageTyp = EnumTypes.MessageType.Error,
-                Title = LocalizedValues.ErrorTxt,
-                Message = FormatString.AddSpace(LocalizedValues.NoConnectionToServerTxt, exceptionMessage),
-                Cancel = LocalizedValues.OkButtonTxt
-            };
+            return HelperClass.CreateErrorAlert(FormatString.AddSpace(LocalizedValues.NoConnectionToServerTxt, exceptionMessage));
         }
 
         /// <summary>

@@ -126,32 +126,26 @@ namespace MobileGate.ViewModels.Functions
                 return;
             }
 
-            AlertMessage = new AlertMessage
-            {
-                MessageTyp = EnumTypes.MessageType.Message,
-                Title = LocalizedValues.InfoTxt,
-                Message = LocalizedValues.CancellationCompletedTxt + "\n" + FormatString.AddSpace(LocalizedValues.CreditCardPayout, amount) + "\n" + FormatString.AddSpace(LocalizedValues.TransactionRef, result.ReferenceId),
-                Cancel = LocalizedValues.OkButtonTxt,
-                Callback = res =>
-                {
-                    IsBusy = false;
-                }
-            };
+            AlertPayoutDone(FormatString.AddSpace(LocalizedValues.CreditCardPayout, amount) + "\n" + FormatString.AddSpace(LocalizedValues.TransactionRef, result.ReferenceId));
         }
 
         void AlertCashPayout(string amount)
         {
-            AlertMessage = new AlertMessage
+            AlertPayoutDone(FormatString.AddSpace(LocalizedValues.AskToPayoutWithCashAmount, amount));
+        }
+
+        /// <summary>
+        /// Tells that the cancellation is done and how the money goes back; closing the alert
+        /// frees the page.
+        /// </summary>
+        void AlertPayoutDone(string payoutText)
+        {
+            AlertMessage alert = HelperClass.CreateInfoAlert(LocalizedValues.CancellationCompletedTxt + "\n" + payoutText);
+            alert.Callback = res =>
             {
-                MessageTyp = EnumTypes.MessageType.Message,
-                Title = LocalizedValues.InfoTxt,
-                Message = LocalizedValues.CancellationCompletedTxt + "\n" + FormatString.AddSpace(LocalizedValues.AskToPayoutWithCashAmount, amount),
-                Cancel = LocalizedValues.OkButtonTxt,
-                Callback = res =>
-                {
-                    IsBusy = false;
-                }
+                IsBusy = false;
             };
+            AlertMessage = alert;
         }
         #endregion
     }

@@ -104,17 +104,12 @@ namespace MobileGate.ViewModels.Validations
                 MessagingCenter.Send<object>(this, SubscribingMessage.ValidationBarcodeSuc);
             }
 
-            AlertMessage = new AlertMessage
+            AlertMessage alert = HelperClass.CreateInfoAlert(LocalizedValues.ValidationOkTxt);
+            alert.Callback = res =>
             {
-                MessageTyp = EnumTypes.MessageType.Message,
-                Title = LocalizedValues.InfoTxt,
-                Message = LocalizedValues.ValidationOkTxt,
-                Cancel = LocalizedValues.OkButtonTxt,
-                Callback = res =>
-                {
-                    IsBusy = false;
-                }
+                IsBusy = false;
             };
+            AlertMessage = alert;
         }
         #endregion
     }
