@@ -1,9 +1,9 @@
 // The stand-in phone: starts the launcher activity on the stand-in Android host and takes one command a line from stdin.
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using MobileGate.Droid.Services;
 using Stubs.Host;
 using Symbol.XamarinEMDK.Barcode;
 using Xamarin.Forms;
@@ -22,10 +22,8 @@ namespace Stubs.Device
 
         static int Main(string[] args)
         {
-            // The app's private folder: where its files are (MOBILEGATE_DATA_DIR or the default
-            // of its path provider) the property store is too.
-            AndroidHost.DataDirectory = Environment.GetEnvironmentVariable("MOBILEGATE_DATA_DIR")
-                ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MobileGate");
+            // The app's private folder: the property store lies in the folder of its path provider.
+            AndroidHost.DataDirectory = new PathProvider().GetLocalFilePath(string.Empty);
             try
             {
                 AndroidHost.StartMainActivity(Assembly.Load("MobileGate.Droid"));
@@ -235,23 +233,18 @@ namespace Stubs.Device
         static void WaitUntilSettled()
         {
             var end = DateTime.UtcNow + BusyLimit;
-            do
+            AndroidHost.WaitForIdle(Settle);
+            while (IsBusy() && DateTime.UtcNow < end)
             {
+                Thread.Sleep(100);
                 AndroidHost.WaitForIdle(Settle);
             }
-            while (IsBusy() && DateTime.UtcNow < end && Sleep());
         }
 
         static bool IsBusy()
         {
             return AndroidHost.RunOnUiThread(() => AndroidHost.ShownPages.Any(page =>
                 page.IsBusy || page.BindingContext?.GetType().GetProperty("IsBusy")?.GetValue(page.BindingContext) as bool? == true));
-        }
-
-        static bool Sleep()
-        {
-            Thread.Sleep(100);
-            return true;
         }
     }
 }

@@ -202,7 +202,7 @@ namespace Stubs.Device
             }
             var children = Children(element);
             bool tappable = IsTappable(element);
-            bool input = element is Button || element is InputView || element is Picker || element is Switch || element is CheckBox;
+            bool input = TakesInput(element);
             var text = TextOf(element);
             if (tappable && children.Any())
             {
@@ -231,11 +231,15 @@ namespace Stubs.Device
                 || element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
         }
 
+        static bool TakesInput(Element element)
+        {
+            return element is Button || element is InputView || element is Picker || element is Switch || element is CheckBox;
+        }
+
         /// <summary>The texts shown by an element and its visible descendants, leaving out those that take input or taps.</summary>
         static IEnumerable<string> PlainTexts(Element element)
         {
-            if (element is VisualElement visual && !visual.IsVisible || IsTappable(element)
-                || element is Button || element is InputView || element is Picker || element is Switch || element is CheckBox || element is ListView)
+            if (element is VisualElement visual && !visual.IsVisible || IsTappable(element) || TakesInput(element) || element is ListView)
             {
                 yield break;
             }

@@ -16,8 +16,6 @@ namespace Android.App
 
         public string Label { get; set; }
 
-        public string Icon { get; set; }
-
         public string Theme { get; set; }
 
         public ConfigChanges ConfigurationChanges { get; set; }
@@ -100,8 +98,8 @@ namespace Android.App
 
         public IReadOnlyList<string> Items => _items;
 
-        /// <summary>The button texts as Android lays them out: neutral, negative, positive.</summary>
-        public IReadOnlyList<string> Buttons => new[] { DialogButtonType.Neutral, DialogButtonType.Negative, DialogButtonType.Positive }
+        /// <summary>The button texts as Android lays them out: negative, positive.</summary>
+        public IReadOnlyList<string> Buttons => new[] { DialogButtonType.Negative, DialogButtonType.Positive }
             .Where(_buttons.ContainsKey).Select(b => _buttons[b].Key).ToList();
 
         public bool IsShowing => Showing.Contains(this);

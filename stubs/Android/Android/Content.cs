@@ -15,11 +15,11 @@ namespace Android.Content
 
         static readonly Resources SharedResources = new Resources();
 
-        public virtual Resources Resources => SharedResources;
+        public Resources Resources => SharedResources;
 
-        public virtual Resources.Theme Theme => Resources.AppTheme;
+        public Resources.Theme Theme => Resources.AppTheme;
 
-        public virtual Java.Lang.Object GetSystemService(string name)
+        public Java.Lang.Object GetSystemService(string name)
         {
             return name == InputMethodService ? InputMethodManager.Instance : null;
         }
@@ -27,7 +27,6 @@ namespace Android.Content
 
     public enum DialogButtonType
     {
-        Neutral = -3,
         Negative = -2,
         Positive = -1
     }

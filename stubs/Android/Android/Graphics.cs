@@ -21,20 +21,16 @@ namespace Android.Graphics
         public static Color White => new Color(unchecked((int)0xFFFFFFFF));
 
         public static explicit operator int(Color color) => color._argb;
-
-        public override string ToString() => "#" + _argb.ToString("X8");
     }
 }
 
 namespace Android.Graphics.Drawables
 {
+    /// <summary>Nothing is drawn in the stand-in, so what the renderers set on a drawable is not kept.</summary>
     public class Drawable : Java.Lang.Object
     {
-        public int Alpha { get; private set; } = 255;
-
         public void SetAlpha(int alpha)
         {
-            Alpha = alpha;
         }
 
         public void SetHotspot(float x, float y)
@@ -46,36 +42,21 @@ namespace Android.Graphics.Drawables
     {
         public ColorDrawable(Color color)
         {
-            Color = color;
         }
-
-        public Color Color { get; }
     }
 
     public class GradientDrawable : Drawable
     {
-        public int Color { get; private set; }
-
-        public int StrokeWidth { get; private set; }
-
-        public Color StrokeColor { get; private set; }
-
-        public float CornerRadius { get; private set; }
-
         public void SetColor(int argb)
         {
-            Color = argb;
         }
 
         public void SetStroke(int width, Color color)
         {
-            StrokeWidth = width;
-            StrokeColor = color;
         }
 
         public void SetCornerRadius(float radius)
         {
-            CornerRadius = radius;
         }
     }
 }

@@ -35,8 +35,6 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        Null = 0,
-        ClassText = 1,
         ClassNumber = 2,
         TextFlagNoSuggestions = 0x80000
     }

@@ -46,19 +46,13 @@ namespace Android.Views
         /// <summary>Views of the stand-in are never attached to a window.</summary>
         public IBinder WindowToken => null;
 
-        public int PaddingLeft { get; private set; }
-
         public int PaddingTop { get; private set; }
-
-        public int PaddingRight { get; private set; }
 
         public int PaddingBottom { get; private set; }
 
         public void SetPadding(int left, int top, int right, int bottom)
         {
-            PaddingLeft = left;
             PaddingTop = top;
-            PaddingRight = right;
             PaddingBottom = bottom;
         }
 
@@ -82,7 +76,7 @@ namespace Android.Views
             if (!IsFocused)
             {
                 IsFocused = true;
-                FocusChange?.Invoke(this, new FocusChangeEventArgs(true, true));
+                FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
             }
             return true;
         }
@@ -142,13 +136,10 @@ namespace Android.Views
 
         public class FocusChangeEventArgs : EventArgs
         {
-            public FocusChangeEventArgs(bool handled, bool hasFocus)
+            public FocusChangeEventArgs(bool hasFocus)
             {
-                Handled = handled;
                 HasFocus = hasFocus;
             }
-
-            public bool Handled { get; set; }
 
             public bool HasFocus { get; }
         }
@@ -191,13 +182,7 @@ namespace Android.Views
 
             public LayoutParams(int width, int height)
             {
-                Width = width;
-                Height = height;
             }
-
-            public int Width { get; set; }
-
-            public int Height { get; set; }
         }
     }
 
@@ -205,7 +190,6 @@ namespace Android.Views
     {
         Down = 0,
         Up = 1,
-        Move = 2,
         Cancel = 3,
         Mask = 255
     }
@@ -215,10 +199,8 @@ namespace Android.Views
         readonly float _x;
         readonly float _y;
 
-        MotionEvent(long downTime, long eventTime, MotionEventActions action, float x, float y)
+        MotionEvent(MotionEventActions action, float x, float y)
         {
-            DownTime = downTime;
-            EventTime = eventTime;
             Action = action;
             _x = x;
             _y = y;
@@ -226,12 +208,8 @@ namespace Android.Views
 
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
         {
-            return new MotionEvent(downTime, eventTime, action, x, y);
+            return new MotionEvent(action, x, y);
         }
-
-        public long DownTime { get; }
-
-        public long EventTime { get; }
 
         public MotionEventActions Action { get; }
 
@@ -248,7 +226,6 @@ namespace Android.Views.InputMethods
     [Flags]
     public enum ShowFlags
     {
-        Implicit = 1,
         Forced = 2
     }
 
@@ -256,11 +233,10 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags
     {
         None = 0,
-        ImplicitOnly = 1,
-        NotAlways = 2
+        ImplicitOnly = 1
     }
 
-    /// <summary>The soft keyboard; the stand-in phone has none to show, so it only keeps the state.</summary>
+    /// <summary>The soft keyboard; the stand-in phone has none to show or hide.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
         internal static readonly InputMethodManager Instance = new InputMethodManager();
@@ -269,24 +245,16 @@ namespace Android.Views.InputMethods
         {
         }
 
-        public bool IsSoftInputShown { get; private set; }
-
-        public bool ShowSoftInput(View view, ShowFlags flags)
+        public void ShowSoftInput(View view, ShowFlags flags)
         {
-            IsSoftInputShown = true;
-            return true;
         }
 
         public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags)
         {
-            IsSoftInputShown = !IsSoftInputShown;
         }
 
-        public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
+        public void HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
         {
-            bool wasShown = IsSoftInputShown;
-            IsSoftInputShown = false;
-            return wasShown;
         }
     }
 }

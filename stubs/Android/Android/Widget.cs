@@ -18,8 +18,6 @@ namespace Android.Widget
 
         public InputTypes InputType { get; set; }
 
-        public int CurrentTextColor { get; private set; }
-
         public void SetRawInputType(InputTypes type)
         {
             InputType = type;
@@ -27,7 +25,6 @@ namespace Android.Widget
 
         public void SetTextColor(Android.Graphics.Color color)
         {
-            CurrentTextColor = (int)color;
         }
     }
 
@@ -62,20 +59,8 @@ namespace Android.Widget
             {
             }
 
-            public int LeftMargin { get; private set; }
-
-            public int TopMargin { get; private set; }
-
-            public int RightMargin { get; private set; }
-
-            public int BottomMargin { get; private set; }
-
             public void SetMargins(int left, int top, int right, int bottom)
             {
-                LeftMargin = left;
-                TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
             }
         }
     }

@@ -8,12 +8,10 @@ namespace Symbol.XamarinEMDK
 {
     /// <summary>
     /// Opens the EMDK service. Like the service connection on a device, OnOpened arrives later on
-    /// the UI thread; on a phone without EMDK (AndroidHost.HasEmdk false) the request fails.
+    /// the UI thread.
     /// </summary>
     public sealed class EMDKManager : Java.Lang.Object
     {
-        internal static bool Available = true;
-
         BarcodeManager _barcodeManager;
 
         EMDKManager()
@@ -22,10 +20,6 @@ namespace Symbol.XamarinEMDK
 
         public static EMDKResults GetEMDKManager(Context context, IEMDKListener listener)
         {
-            if (!Available)
-            {
-                return new EMDKResults(EMDKResults.STATUS_CODE.Failure);
-            }
             var manager = new EMDKManager();
             Stubs.Host.AndroidHost.Post(() => listener.OnOpened(manager));
             return new EMDKResults(EMDKResults.STATUS_CODE.Success);
@@ -83,7 +77,6 @@ namespace Symbol.XamarinEMDK
         public sealed class STATUS_CODE
         {
             public static readonly STATUS_CODE Success = new STATUS_CODE("SUCCESS");
-            internal static readonly STATUS_CODE Failure = new STATUS_CODE("FAILURE");
 
             readonly string _name;
 
@@ -348,7 +341,6 @@ namespace Symbol.XamarinEMDK.Barcode
     public sealed class ScannerResults
     {
         public static readonly ScannerResults Success = new ScannerResults(0, "SUCCESS");
-        internal static readonly ScannerResults Failure = new ScannerResults(1, "FAILURE");
         internal static readonly ScannerResults AlreadyScanning = new ScannerResults(2, "ALREADY_SCANNING");
         internal static readonly ScannerResults ScannerNotEnabled = new ScannerResults(6, "SCANNER_NOT_ENABLED");
 

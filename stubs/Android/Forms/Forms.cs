@@ -28,8 +28,6 @@ namespace Xamarin.Forms
     {
         public static AContext Context { get; private set; }
 
-        public static bool IsInitialized { get; private set; }
-
         /// <summary>
         /// Points Forms at the stand-in platform: platform services on the UI thread, device info
         /// from the display metrics, system resources, the property store and the exported renderers.
@@ -44,7 +42,6 @@ namespace Xamarin.Forms
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
             DependencyService.Register<IDeserializer, Deserializer>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
-            IsInitialized = true;
         }
 
         sealed class AndroidDeviceInfo : DeviceInfo

@@ -18,17 +18,9 @@ namespace Xamarin.Forms.Platform.Android
         Platform _platform;
         Application _application;
 
-        public static int TabLayoutResource { get; set; }
-
-        public static int ToolbarResource { get; set; }
-
         /// <summary>Makes the application current, shows its MainPage and starts it.</summary>
         protected void LoadApplication(Application application)
         {
-            if (application == null)
-            {
-                throw new ArgumentNullException(nameof(application));
-            }
             Application.Current = application;
             _application = application;
             _platform = new Platform(this, application);
@@ -109,7 +101,6 @@ namespace Xamarin.Forms.Platform.Android
             if (renderer != null)
             {
                 renderer.SetElement(element);
-                Renderers.Remove(element);
                 Renderers.Add(element, renderer);
             }
             return renderer;

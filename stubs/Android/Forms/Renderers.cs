@@ -12,8 +12,6 @@ namespace Xamarin.Forms.Platform.Android
 {
     public interface IVisualElementRenderer : IRegisterable
     {
-        VisualElement Element { get; }
-
         AView View { get; }
 
         void SetElement(VisualElement element);
@@ -48,8 +46,6 @@ namespace Xamarin.Forms.Platform.Android
         public AViewGroup ViewGroup => this;
 
         public AView View => this;
-
-        VisualElement IVisualElementRenderer.Element => Element;
 
         public void SetElement(TElement element)
         {
@@ -139,27 +135,13 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    public class FormsEditText : AEditText
-    {
-        public FormsEditText(AContext context) : base(context)
-        {
-        }
-    }
-
-    public abstract class EntryRendererBase<TControl> : ViewRenderer<Entry, TControl> where TControl : AView
-    {
-        protected EntryRendererBase(AContext context) : base(context)
-        {
-        }
-    }
-
-    public class EntryRenderer : EntryRendererBase<FormsEditText>
+    public class EntryRenderer : ViewRenderer<Entry, AEditText>
     {
         public EntryRenderer(AContext context) : base(context)
         {
         }
 
-        protected override FormsEditText CreateNativeControl() => new FormsEditText(Context);
+        protected override AEditText CreateNativeControl() => new AEditText(Context);
     }
 
     public class PickerRenderer : ViewRenderer<Picker, AEditText>

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
-using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -41,13 +40,6 @@ namespace Stubs.Host
         {
             get => _dataDirectory ?? Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             set => _dataDirectory = value;
-        }
-
-        /// <summary>Whether the phone has the EMDK service (a Zebra device); without it EMDKManager.GetEMDKManager fails.</summary>
-        public static bool HasEmdk
-        {
-            get => EMDKManager.Available;
-            set => EMDKManager.Available = value;
         }
 
         public static bool IsOnUiThread => Thread.CurrentThread == _uiThread;
@@ -110,17 +102,17 @@ namespace Stubs.Host
 
         /// <summary>
         /// Waits until the UI thread has had nothing to do for <paramref name="settle"/> (default
-        /// 0: until its queue is empty), at most <paramref name="timeout"/> (default 30 s). Throws
-        /// the first exception that escaped UI work since the last call.
+        /// 0: until its queue is empty), at most 30 s. Throws the first exception that escaped UI
+        /// work since the last call.
         /// </summary>
-        public static void WaitForIdle(TimeSpan? settle = null, TimeSpan? timeout = null)
+        public static void WaitForIdle(TimeSpan? settle = null)
         {
             if (IsOnUiThread)
             {
                 throw new InvalidOperationException("WaitForIdle waits for the UI thread, so it cannot run on it.");
             }
             var quiet = settle ?? TimeSpan.Zero;
-            var end = DateTime.UtcNow + (timeout ?? TimeSpan.FromSeconds(30));
+            var end = DateTime.UtcNow + TimeSpan.FromSeconds(30);
             lock (Gate)
             {
                 while (DateTime.UtcNow < end)
@@ -260,15 +252,12 @@ namespace Stubs.Host
 
         #region Input
 
-        /// <summary>A finger down and up on the native view, through its Touch handlers.</summary>
-        public static void Touch(AView view)
+        /// <summary>A finger down and up on the native view, through its Touch handlers (on the UI thread).</summary>
+        static void Touch(AView view)
         {
-            RunOnUiThread(() =>
-            {
-                long now = Environment.TickCount;
-                view.DispatchTouchEvent(MotionEvent.Obtain(now, now, MotionEventActions.Down, 1, 1, 0));
-                view.DispatchTouchEvent(MotionEvent.Obtain(now, now + 80, MotionEventActions.Up, 1, 1, 0));
-            });
+            long now = Environment.TickCount;
+            view.DispatchTouchEvent(MotionEvent.Obtain(now, now, MotionEventActions.Down, 1, 1, 0));
+            view.DispatchTouchEvent(MotionEvent.Obtain(now, now + 80, MotionEventActions.Up, 1, 1, 0));
         }
 
         /// <summary>
@@ -348,17 +337,6 @@ namespace Stubs.Host
         public static int Scan(string data, ScanDataCollection.LabelType labelType)
         {
             var collection = new ScanDataCollection(ScannerResults.Success, new List<ScanDataCollection.ScanData> { new ScanDataCollection.ScanData(data, labelType) });
-            return Deliver(collection);
-        }
-
-        /// <summary>The scan engine fails to decode: every open scanner gets Data with a failed collection.</summary>
-        public static int ScanFailed()
-        {
-            return Deliver(new ScanDataCollection(ScannerResults.Failure, new List<ScanDataCollection.ScanData>()));
-        }
-
-        static int Deliver(ScanDataCollection collection)
-        {
             List<Scanner> scanners;
             lock (Scanner.Open)
             {

@@ -9,19 +9,14 @@ namespace Java.Lang
 
 namespace Java.Util
 {
-    /// <summary>A language code; Default is the process-wide locale that LanguageSettings sets.</summary>
+    /// <summary>A language; Default is the process-wide locale that LanguageSettings sets.</summary>
     public class Locale : Java.Lang.Object
     {
         public Locale(string language)
         {
-            Language = language;
         }
 
         public static Locale Default { get; set; } = new Locale("en");
-
-        public string Language { get; }
-
-        public override string ToString() => Language;
     }
 }
 
