@@ -95,10 +95,10 @@ namespace PaymentExpressTerminal
         /// </summary>
         private TransactionResult Execute(string txnType, decimal amount, string txnRef)
         {
-            OnTrace(TraceLevel.Info, $"{txnType} {amount.ToString("0.00", CultureInfo.InvariantCulture)} {_currency}, reference {txnRef}");
-            var stopwatch = Stopwatch.StartNew();
             var request = CreateRequest(txnType, txnRef);
             request.Amount = amount.ToString("0.00", CultureInfo.InvariantCulture);
+            OnTrace(TraceLevel.Info, $"{txnType} {request.Amount} {_currency}, reference {txnRef}");
+            var stopwatch = Stopwatch.StartNew();
             request.Cur = _currency;
             Result<Scr> response = Send(request);
 

@@ -5,8 +5,8 @@ using ZXing;
 namespace ZXing.Net.Mobile.Forms
 {
     /// <summary>
-    /// The scanner view without a camera: it holds the scanner state and raises OnScanResult when
-    /// a result is handed to RaiseScanResult, as the platform renderer does.
+    /// The scanner view without a camera: it holds the scanner state; with no camera it reads no
+    /// barcode, so OnScanResult is never raised.
     /// </summary>
     public class ZXingScannerView : View
     {
@@ -72,17 +72,6 @@ namespace ZXing.Net.Mobile.Forms
 
         public void AutoFocus(int x, int y)
         {
-        }
-
-        /// <summary>
-        /// Delivers a decoded barcode while scanning and analysing are on.
-        /// </summary>
-        public void RaiseScanResult(Result result)
-        {
-            if (!IsScanning || !IsAnalyzing)
-                return;
-            Result = result;
-            OnScanResult?.Invoke(result);
         }
     }
 

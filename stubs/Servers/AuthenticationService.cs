@@ -89,7 +89,7 @@ namespace Stubs.Servers
             }
             lock (_backOffice)
             {
-                var session = _backOffice.OpenSession(user, device, language);
+                var session = _backOffice.OpenSession(user, device);
                 return Task.FromResult(new LoginResponse1(new LoginResponse
                 {
                     SessionId = session.Id,

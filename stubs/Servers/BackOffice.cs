@@ -44,18 +44,15 @@ namespace Stubs.Servers
 
         public Dictionary<string, Transaction> Transactions { get; } = new Dictionary<string, Transaction>();
 
-        public List<string> Events { get; } = new List<string>();
-
         #region Sessions
 
-        public Session OpenSession(UserData user, DeviceData device, LanguageData language)
+        public Session OpenSession(UserData user, DeviceData device)
         {
             var session = new Session
             {
                 Id = Guid.NewGuid().ToString("N"),
                 User = user,
                 Device = device,
-                Language = language,
                 LoginTime = DateTime.Now,
                 LastUse = DateTime.Now
             };
@@ -262,8 +259,6 @@ namespace Stubs.Servers
 
         public DeviceData Device { get; set; }
 
-        public LanguageData Language { get; set; }
-
         public DateTime LoginTime { get; set; }
 
         public DateTime LastUse { get; set; }
@@ -405,10 +400,6 @@ namespace Stubs.Servers
         public Ticket Ticket { get; set; }
 
         public string FromArea { get; set; }
-
-        public string ToArea { get; set; }
-
-        public DateTime Time { get; set; }
 
         public bool Cancelled { get; set; }
     }

@@ -328,7 +328,7 @@ namespace Stubs.Servers
                 {
                     throw new BackOfficeFault("Ticket " + ticket.Name + " is in area " + ticket.AreaName + ", not in " + session.Device.TransferFromAreaName + ".");
                 }
-                session.Transfers.Add(new Transfer { Ticket = ticket, FromArea = ticket.AreaName, ToArea = session.Device.AreaName, Time = DateTime.Now });
+                session.Transfers.Add(new Transfer { Ticket = ticket, FromArea = ticket.AreaName });
                 ticket.AreaName = session.Device.AreaName;
                 return new ExecuteTransferResponse();
             });
@@ -485,9 +485,7 @@ namespace Stubs.Servers
 
         private void StoreEvent(Session session, string kind, string text)
         {
-            var entry = string.Format("{0:s} {1} {2}: {3}", DateTime.Now, session.Device.DeviceName, kind, text);
-            _backOffice.Events.Add(entry);
-            _logger.LogInformation("Event {Entry}", entry);
+            _logger.LogInformation("Event {Entry}", string.Format("{0:s} {1} {2}: {3}", DateTime.Now, session.Device.DeviceName, kind, text));
         }
 
         #endregion

@@ -43,14 +43,9 @@ namespace MobileGate.Tests
             database.UpdateServer(ServerAddress);
             database.UpdateBluetoothPrinterId(PrinterAddress);
 
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "MobileGate.sln")))
-            {
-                root = Path.GetDirectoryName(root);
-            }
             _server = Process.Start(new ProcessStartInfo("dotnet")
             {
-                Arguments = $"\"{Path.Combine(root, "stubs/Servers/bin/Debug/net10.0/Servers.dll")}\" --url https://127.0.0.1:{Port} --session-lifetime 30",
+                Arguments = $"\"{Path.Combine(RepositoryRoot(), "stubs/Servers/bin/Debug/net10.0/Servers.dll")}\" --url https://127.0.0.1:{Port} --session-lifetime 30",
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
@@ -63,6 +58,17 @@ namespace MobileGate.Tests
 
             AndroidHost.StartMainActivity(typeof(MainActivity).Assembly);
             WaitUntil(() => !Common.Current.LoginInfoRespone.IsFaulted && Common.Current.DiscoveredPrinter != null);
+        }
+
+        /// <summary>The folder of MobileGate.sln, above the test output.</summary>
+        public static string RepositoryRoot()
+        {
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "MobileGate.sln")))
+            {
+                root = Path.GetDirectoryName(root);
+            }
+            return root;
         }
 
         public void Dispose()

@@ -20,13 +20,10 @@ using static MobileGate.Models.EnumTypes;
 namespace MobileGate.Tests
 {
     [Collection("app")]
-    public class EntranceTests
+    public class EntranceTests : ScreenTests
     {
-        readonly AppFixture _app;
-
-        public EntranceTests(AppFixture app)
+        public EntranceTests(AppFixture app) : base(app)
         {
-            _app = app;
         }
 
         [Fact]
@@ -109,8 +106,7 @@ namespace MobileGate.Tests
         public void LogoutShowsTheLoginAndPrintsTheShiftEnd()
         {
             Start("Berger", "1234");
-            var issued = DependencyService.Get<ISalesService>().BeginEntryTransactionAsync(new BeginEntryTransactionRequest { articleID = 1, autoCommit = true }).Result;
-            Assert.False(issued.IsFaulted, issued.ExceptionMessage);
+            Issue(null);
 
             var menu = AndroidHost.ShownPages.OfType<MasterDetailPageMaster>().Single();
             AndroidHost.TapRow(menu.ModiListView, 2);
@@ -175,9 +171,7 @@ namespace MobileGate.Tests
         SelectModePage Start(string lastName, string password)
         {
             _app.Ui(MobileGateMasterDetailPage.ResetCommonInfo_GoToLoginPage);
-            Assert.NotNull(_app.Login(lastName, password: password).LoginResponse);
-            _app.Ui(() => Application.Current.MainPage = new MobileGateMasterDetailPage());
-            var page = WaitFor<SelectModePage>();
+            var page = ShowModeScreen(_app.Login(lastName, password: password));
             _app.TakePrinted();
             return page;
         }
@@ -186,8 +180,8 @@ namespace MobileGate.Tests
         IssueTicketPage EnterPlate(string plate)
         {
             Tap("entranceOrTransferButton");
-            var platePage = WaitFor<LicensePlate>();
-            AndroidHost.Type(Named<Entry>(platePage, "barcodeEntry"), plate);
+            WaitFor<LicensePlate>();
+            Type("barcodeEntry", plate);
             Tap(Find<Button>(b => b.Text == "Confirm"));
             return WaitFor<IssueTicketPage>();
         }
@@ -196,8 +190,7 @@ namespace MobileGate.Tests
         {
             Tap("articlesButton");
             WaitFor<ArticlesPage>();
-            var list = Find<ListView>(l => true);
-            AndroidHost.TapRow(list, _app.Ui(() => ((IEnumerable<CustomListItem>)list.ItemsSource).ToList().FindIndex(i => i.Title == name)));
+            TapRow(name);
             var page = WaitFor<IssueTicketPage>();
             Assert.Equal(name, _app.Ui(() => page.FindByName<FrameImageButton>("articlesButton").Text));
         }
@@ -218,56 +211,12 @@ namespace MobileGate.Tests
             return next.Substring(next.LastIndexOf("^FD") + 3).Replace("^FS", string.Empty);
         }
 
-        /// <summary>Answers the alert with OK; returns its text.</summary>
-        string Answer()
-        {
-            _app.WaitUntil(() => AndroidHost.Dialogs.Any());
-            var message = _app.Ui(() => AndroidHost.Dialogs.Last().Message);
-            Assert.True(AndroidHost.Answer("OK"));
-            return message;
-        }
-
-        Page Current() => AndroidHost.ShownPages.Last();
-
-        T WaitFor<T>() where T : Page
-        {
-            _app.WaitUntil(() => Current() is T);
-            return (T)Current();
-        }
-
-        T Named<T>(Page page, string name) where T : Element => _app.Ui(() => page.FindByName<T>(name));
-
         /// <summary>A mode tile's enabled state and caption, read on the UI thread.</summary>
         (bool IsEnabled, string Text) Tile(Page page, string name) => _app.Ui(() =>
         {
             var tile = page.FindByName<FrameImageButton>(name);
             return (tile.IsEnabled, tile.Text);
         });
-
-        void Tap(string name) => Tap(Named<Element>(Current(), name));
-
-        void Tap(Element element)
-        {
-            Assert.True(AndroidHost.Tap(element));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        T Find<T>(Func<T, bool> match) where T : Element => _app.Ui(() => All<T>(Current()).First(match));
-
-        static IEnumerable<T> All<T>(Element root) where T : Element
-        {
-            foreach (var child in ((IElementController)root).LogicalChildren.Where(c => !(c is Page)))
-            {
-                if (child is T found)
-                {
-                    yield return found;
-                }
-                foreach (var inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
-        }
 
         #endregion
     }

@@ -24,16 +24,13 @@ namespace MobileGate.Tests
     /// card, cancelling a begun payment and cancelling the last payment with its payout.
     /// </summary>
     [Collection("app")]
-    public class PaymentTests
+    public class PaymentTests : ScreenTests
     {
         // A fresh ticket has started its first hour: the tariff's price per started hour.
         const string FirstHour = "$2.50";
 
-        readonly AppFixture _app;
-
-        public PaymentTests(AppFixture app)
+        public PaymentTests(AppFixture app) : base(app)
         {
-            _app = app;
         }
 
         [Fact]
@@ -95,8 +92,8 @@ namespace MobileGate.Tests
             TapRow("Cinema $2 off");
             AndroidHost.TapToolbarItem(validations.ToolbarItems.Single());
             WaitFor<PaymentExecutionPage>();
-            _app.WaitUntil(() => Find<Label>("priceAmount").Text == "$0.50");
-            Assert.True(_app.Ui(() => Find<Label>("validationLabel").IsVisible));
+            _app.WaitUntil(() => Named<Label>("priceAmount").Text == "$0.50");
+            Assert.True(_app.Ui(() => Named<Label>("validationLabel").IsVisible));
             Assert.Contains("Cinema $2 off", Texts());
 
             // Coming back from another screen books the validation no second time.
@@ -104,7 +101,7 @@ namespace MobileGate.Tests
             WaitFor<CalculatorPage>();
             Back<PaymentExecutionPage>();
             Assert.Empty(AndroidHost.Dialogs);
-            Assert.Equal("$0.50", Find<Label>("priceAmount").Text);
+            Assert.Equal("$0.50", Named<Label>("priceAmount").Text);
 
             _app.TakePrinted();
             Tap("paidButton");
@@ -183,13 +180,13 @@ namespace MobileGate.Tests
             var ticket = Issue(null);
             Begin(ticket);
             Back<PaymentPage>();
-            Assert.Equal("Cancel", Find<Button>("cancelOrLostTicketBtn").Text);
+            Assert.Equal("Cancel", Named<Button>("cancelOrLostTicketBtn").Text);
 
             Tap("cancelOrLostTicketBtn");
 
             Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
-            Assert.Equal("Scan ticket", Find<Button>("scanSendTicketBtn").Text);
-            Assert.Equal("Lost ticket", Find<Button>("cancelOrLostTicketBtn").Text);
+            Assert.Equal("Scan ticket", Named<Button>("scanSendTicketBtn").Text);
+            Assert.Equal("Lost ticket", Named<Button>("cancelOrLostTicketBtn").Text);
         }
 
         [Fact]
@@ -227,7 +224,7 @@ namespace MobileGate.Tests
             Assert.Equal("Cancel the last transaction", Answer());
 
             Assert.Equal("The cancellation is complete.\nPlease pay out in cash: " + FirstHour, Answer());
-            Assert.False(_app.Ui(() => Find<FrameTextButton>("cancelBtn").IsEnabled));
+            Assert.False(_app.Ui(() => Named<FrameTextButton>("cancelBtn").IsEnabled));
             Assert.Equal("Not paid", Row(ticket, "State"));
             Assert.Equal("$ 2.50", Row(ticket, "Amount due"));
         }
@@ -265,8 +262,8 @@ namespace MobileGate.Tests
 
             Assert.Equal("INVALID USER OR KEY", Answer());
             WaitFor<PaymentExecutionPage>();
-            Assert.Equal("Paid", Find<Button>("paidButton").Text);
-            Assert.True(_app.Ui(() => Find<Button>("paidButton").IsEnabled));
+            Assert.Equal("Paid", Named<Button>("paidButton").Text);
+            Assert.True(_app.Ui(() => Named<Button>("paidButton").IsEnabled));
             Assert.Equal(string.Empty, _app.TakePrinted());
             Assert.Equal("Not paid", Row(ticket, "State"));
         }
@@ -312,9 +309,7 @@ namespace MobileGate.Tests
                 AndroidHost.PressBack();
                 AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
             }
-            Assert.NotNull(_app.Login().LoginResponse);
-            _app.Ui(() => Application.Current.MainPage = new MobileGateMasterDetailPage());
-            WaitFor<SelectModePage>();
+            ShowModeScreen(_app.Login());
         }
 
         /// <summary>The terminal settings a user enters on TerminalSettingsPage, with this key.</summary>
@@ -332,14 +327,6 @@ namespace MobileGate.Tests
             });
         }
 
-        /// <summary>A new standard ticket in the logged-in device's area.</summary>
-        BarcodeIdentification Issue(string licensePlate)
-        {
-            var response = DependencyService.Get<ISalesService>().BeginEntryTransactionAsync(new BeginEntryTransactionRequest { articleID = 1, licensePlate = licensePlate, autoCommit = true }).Result;
-            Assert.False(response.IsFaulted, response.ExceptionMessage);
-            return (BarcodeIdentification)response.entryTransactionInfo.TicketId;
-        }
-
         /// <summary>From the mode screen, types the ticket on the payment page and confirms it.</summary>
         void Begin(BarcodeIdentification ticket)
         {
@@ -348,7 +335,7 @@ namespace MobileGate.Tests
             Type("barcodeEntry", ticket.Identificator);
             Tap("scanSendTicketBtn");
             WaitFor<PaymentExecutionPage>();
-            Assert.Equal(FirstHour, Find<Label>("priceAmount").Text);
+            Assert.Equal(FirstHour, Named<Label>("priceAmount").Text);
         }
 
         /// <summary>Confirms the ticket in the entry, pays it in cash and checks the receipt and the return to scanning.</summary>
@@ -356,14 +343,14 @@ namespace MobileGate.Tests
         {
             Tap("scanSendTicketBtn");
             WaitFor<PaymentExecutionPage>();
-            Assert.Equal(FirstHour, Find<Label>("priceAmount").Text);
+            Assert.Equal(FirstHour, Named<Label>("priceAmount").Text);
             Assert.Contains("0:00", Texts());
             Tap("paidButton");
             WaitFor<PaymentPage>();
             var receipt = _app.TakePrinted();
             Assert.Contains("Paid (Cash)", receipt);
             Assert.Contains(ticketNumber, receipt);
-            Assert.Equal("Scan ticket", Find<Button>("scanSendTicketBtn").Text);
+            Assert.Equal("Scan ticket", Named<Button>("scanSendTicketBtn").Text);
         }
 
         /// <summary>
@@ -394,97 +381,15 @@ namespace MobileGate.Tests
 
         void PickPaymentMethod(string method)
         {
-            AndroidHost.Tap(Find<Label>("paymentMethodsBtnName"));
+            AndroidHost.Tap(Named<Label>("paymentMethodsBtnName"));
             WaitFor<PaymentMethodsPage>();
             TapRow(method);
         }
 
         void Pick(string pickerName, string item)
         {
-            var picker = Find<Picker>(pickerName);
+            var picker = Named<Picker>(pickerName);
             _app.Ui(() => picker.SelectedIndex = picker.Items.IndexOf(item));
-        }
-
-        /// <summary>The value of a row of the back office's ticket data.</summary>
-        string Row(Identification id, string label)
-        {
-            var response = DependencyService.Get<ISalesService>().ReadCardAsync(new ReadCardRequest { ticketId = id }).Result;
-            Assert.False(response.IsFaulted, response.ExceptionMessage);
-            var texts = response.cardPrintData.SelectMany(p => p.PrintObjects).OfType<PrintText>().Select(t => t.Text).ToList();
-            return texts[texts.IndexOf(label) + 1];
-        }
-
-        /// <summary>Answers the alert with OK; returns its text.</summary>
-        string Answer()
-        {
-            _app.WaitUntil(() => AndroidHost.Dialogs.Any());
-            var message = _app.Ui(() => AndroidHost.Dialogs.Last().Message);
-            Assert.True(AndroidHost.Answer("OK"));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-            return message;
-        }
-
-        Page Current() => AndroidHost.ShownPages.Last();
-
-        T WaitFor<T>() where T : Page
-        {
-            _app.WaitUntil(() => Current() is T);
-            return (T)Current();
-        }
-
-        void Back<T>() where T : Page
-        {
-            AndroidHost.PressBack();
-            WaitFor<T>();
-        }
-
-        void Tap(string name)
-        {
-            Assert.True(AndroidHost.Tap(Find<Element>(name)));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        void Type(string name, string text)
-        {
-            AndroidHost.Type(Find<Entry>(name), text);
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        List<string> Rows()
-        {
-            var list = Find<ListView>();
-            return _app.Ui(() => ((IEnumerable<CustomListItem>)list.ItemsSource).Select(i => i.Title).ToList());
-        }
-
-        void TapRow(string title)
-        {
-            AndroidHost.TapRow(Find<ListView>(), Rows().IndexOf(title));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        List<string> Texts() => _app.Ui(() => All<Label>(Current()).Select(l => l.Text).ToList());
-
-        T Find<T>(string name) where T : Element
-        {
-            var page = Current();
-            return _app.Ui(() => page.FindByName<T>(name));
-        }
-
-        T Find<T>() where T : Element => _app.Ui(() => All<T>(Current()).First());
-
-        static IEnumerable<T> All<T>(Element root) where T : Element
-        {
-            foreach (var child in ((IElementController)root).LogicalChildren.Where(c => !(c is Page)))
-            {
-                if (child is T found)
-                {
-                    yield return found;
-                }
-                foreach (var inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
         }
 
         #endregion

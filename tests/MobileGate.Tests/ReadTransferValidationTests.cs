@@ -26,7 +26,7 @@ namespace MobileGate.Tests
     /// barcode, a licence plate and an external card; and the two sales calls no screen uses yet.
     /// </summary>
     [Collection("app")]
-    public class ReadTransferValidationTests
+    public class ReadTransferValidationTests : ScreenTests
     {
         const string ShortTerm = "Handheld Short-term";
         const string LongTerm = "Handheld Long-term exit";
@@ -34,11 +34,8 @@ namespace MobileGate.Tests
         // The one external card on site (stubs/Servers/data.json), in Short-term.
         static readonly GenericIdentification Card = new GenericIdentification { Identificator = "CP-100200", ExternalCardSystemId = 1 };
 
-        readonly AppFixture _app;
-
-        public ReadTransferValidationTests(AppFixture app)
+        public ReadTransferValidationTests(AppFixture app) : base(app)
         {
-            _app = app;
         }
 
         [Fact]
@@ -63,7 +60,7 @@ namespace MobileGate.Tests
             Tap("licenseBtn");
             WaitFor<ValidationPlatePage>();
             Type("entry", plate.LicenseNo);
-            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Tap(Find<Button>());
             Assert.Equal("Validation successful.", Validate("Theater 25 %", "Theater 25 %", "Shop $1 off"));
             Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
 
@@ -110,7 +107,7 @@ namespace MobileGate.Tests
             Tap("licenseBtn");
             WaitFor<TransferPlatePage>();
             Type("entry", plate.LicenseNo);
-            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Tap(Find<Button>());
             Assert.Equal("Transfer successful.", Answer());
             Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
 
@@ -161,10 +158,10 @@ namespace MobileGate.Tests
             Tap("licenseBtn");
             WaitFor<LicensePlatePage>();
             Type("entry", "NO 0000");
-            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Tap(Find<Button>());
             Assert.Contains("Unknown ticket.", Answer());
             Type("entry", plate.LicenseNo);
-            Assert.True(AndroidHost.Tap(Find<Button>()));
+            Tap(Find<Button>());
             WaitFor<ShowPrintPageDataPage>();
             Assert.Contains(ticket.Identificator, Texts());
 
@@ -221,32 +218,7 @@ namespace MobileGate.Tests
                 AndroidHost.PressBack();
                 AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
             }
-            Assert.NotNull(_app.Login(deviceName: device).LoginResponse);
-            _app.Ui(() => Application.Current.MainPage = new MobileGateMasterDetailPage());
-            WaitFor<SelectModePage>();
-        }
-
-        /// <summary>A new standard ticket in the logged-in device's area.</summary>
-        BarcodeIdentification Issue(string licensePlate)
-        {
-            var response = DependencyService.Get<ISalesService>().BeginEntryTransactionAsync(new BeginEntryTransactionRequest { articleID = 1, licensePlate = licensePlate, autoCommit = true }).Result;
-            Assert.False(response.IsFaulted, response.ExceptionMessage);
-            return (BarcodeIdentification)response.entryTransactionInfo.TicketId;
-        }
-
-        /// <summary>The texts of the back office's data of the ticket.</summary>
-        List<string> TicketData(Identification id)
-        {
-            var response = DependencyService.Get<ISalesService>().ReadCardAsync(new ReadCardRequest { ticketId = id }).Result;
-            Assert.False(response.IsFaulted, response.ExceptionMessage);
-            return response.cardPrintData.SelectMany(p => p.PrintObjects).OfType<PrintText>().Select(t => t.Text).ToList();
-        }
-
-        /// <summary>The value of a row of the back office's ticket data.</summary>
-        string Row(Identification id, string label)
-        {
-            var texts = TicketData(id);
-            return texts[texts.IndexOf(label) + 1];
+            ShowModeScreen(_app.Login(deviceName: device));
         }
 
         /// <summary>Taps the rows of the validations, finishes and answers the alert; returns its text.</summary>
@@ -269,69 +241,6 @@ namespace MobileGate.Tests
             WaitFor<ExtCardSystemsListPage>();
             TapRow(name);
             _app.WaitUntil(() => !(Current() is ExtCardSystemsListPage));
-        }
-
-        void TapRow(string title)
-        {
-            var list = Find<ListView>();
-            AndroidHost.TapRow(list, _app.Ui(() => ((IEnumerable<CustomListItem>)list.ItemsSource).ToList().FindIndex(i => i.Title == title)));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        /// <summary>Answers the alert with OK; returns its text.</summary>
-        string Answer()
-        {
-            _app.WaitUntil(() => AndroidHost.Dialogs.Any());
-            var message = _app.Ui(() => AndroidHost.Dialogs.Last().Message);
-            Assert.True(AndroidHost.Answer("OK"));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-            return message;
-        }
-
-        Page Current() => AndroidHost.ShownPages.Last();
-
-        T WaitFor<T>() where T : Page
-        {
-            _app.WaitUntil(() => Current() is T);
-            return (T)Current();
-        }
-
-        void Back<T>() where T : Page
-        {
-            AndroidHost.PressBack();
-            WaitFor<T>();
-        }
-
-        void Tap(string name)
-        {
-            var page = Current();
-            Assert.True(AndroidHost.Tap(_app.Ui(() => page.FindByName<Element>(name))));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        void Type(string name, string text)
-        {
-            var page = Current();
-            AndroidHost.Type(_app.Ui(() => page.FindByName<Entry>(name)), text);
-        }
-
-        List<string> Texts() => _app.Ui(() => All<Label>(Current()).Select(l => l.Text).ToList());
-
-        T Find<T>() where T : Element => _app.Ui(() => All<T>(Current()).First());
-
-        static IEnumerable<T> All<T>(Element root) where T : Element
-        {
-            foreach (var child in ((IElementController)root).LogicalChildren.Where(c => !(c is Page)))
-            {
-                if (child is T found)
-                {
-                    yield return found;
-                }
-                foreach (var inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
         }
 
         #endregion

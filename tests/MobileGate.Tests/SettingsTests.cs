@@ -19,13 +19,10 @@ using Switch = Xamarin.Forms.Switch;
 namespace MobileGate.Tests
 {
     [Collection("app")]
-    public class SettingsTests
+    public class SettingsTests : ScreenTests
     {
-        readonly AppFixture _app;
-
-        public SettingsTests(AppFixture app)
+        public SettingsTests(AppFixture app) : base(app)
         {
-            _app = app;
         }
 
         [Fact]
@@ -205,7 +202,7 @@ namespace MobileGate.Tests
         SettingsPage OpenSettingsLoggedOut()
         {
             LogOut();
-            Tap("settingsImage", Current());
+            Tap("settingsImage");
             return WaitFor<SettingsPage>();
         }
 
@@ -228,46 +225,9 @@ namespace MobileGate.Tests
 
         UserSetting Stored() => _app.Ui(() => App.Database.GetUserSetting());
 
-        Page Current() => AndroidHost.ShownPages.Last();
-
-        T WaitFor<T>() where T : Page
-        {
-            _app.WaitUntil(() => Current() is T);
-            return (T)Current();
-        }
-
-        void Tap(string name, Page page)
-        {
-            Assert.True(AndroidHost.Tap(_app.Ui(() => page.FindByName<Element>(name))));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
-
-        void TapText(string text)
-        {
-            Assert.True(AndroidHost.Tap(FindText(text)));
-            AndroidHost.WaitForIdle(TimeSpan.FromMilliseconds(100));
-        }
+        void TapText(string text) => Tap(FindText(text));
 
         Label FindText(string text) => Find<Label>(l => l.Text == text && l.IsVisible);
-
-        T Find<T>(Func<T, bool> match = null) where T : Element => Find(Current(), match);
-
-        T Find<T>(Element root, Func<T, bool> match = null) where T : Element => _app.Ui(() => All<T>(root).FirstOrDefault(match ?? (e => true)));
-
-        static IEnumerable<T> All<T>(Element root) where T : Element
-        {
-            foreach (var child in ((IElementController)root).LogicalChildren.Where(c => !(c is Page)))
-            {
-                if (child is T found)
-                {
-                    yield return found;
-                }
-                foreach (var inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
-        }
 
         /// <summary>
         /// Runs the stand-in phone (stubs/Device) as its own process on a new data folder whose
@@ -279,12 +239,7 @@ namespace MobileGate.Tests
             Directory.CreateDirectory(dataDirectory);
             setup(new LocalDatabase(Path.Combine(dataDirectory, "localDatabase.db3")));
 
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "MobileGate.sln")))
-            {
-                root = Path.GetDirectoryName(root);
-            }
-            var phone = Directory.GetFiles(Path.Combine(root, "stubs/Device/bin"), "Device.exe", SearchOption.AllDirectories).First();
+            var phone = Directory.GetFiles(Path.Combine(AppFixture.RepositoryRoot(), "stubs/Device/bin"), "Device.exe", SearchOption.AllDirectories).First();
             var start = new ProcessStartInfo("mono", $"\"{phone}\"")
             {
                 UseShellExecute = false,
