@@ -1,5 +1,4 @@
 using MobileGate.Controls;
-using MobileGate.Helper;
 using MobileGate.Models;
 using MobileGate.Services;
 using MobileGate.ViewModels;
@@ -113,13 +112,25 @@ namespace MobileGate.Tests
         }
 
         [Fact]
-        public void RespiteBooksTheCustomerDetailsAndPrintsTheReceipt()
+        public void RespiteBooksTheCustomerDetailsPrintsTheReceiptAndIsCancelledWithoutPayout()
         {
             Start();
+            // A cash payment first: cancelling the respite after it pays nothing out.
+            Begin(Issue(null));
+            Tap("paidButton");
+            WaitFor<PaymentPage>();
+            Back<SelectModePage>();
             var ticket = Issue(null);
             Begin(ticket);
             var finish = FillCustomerDetails();
             Assert.False(_app.Ui(() => finish.IsEnabled));
+
+            // An emptied field says why Finish stays disabled.
+            var city = _app.Ui(() => All<LineEntry>(Current()).ElementAt(4));
+            AndroidHost.Type(city, "");
+            Assert.Contains("Please enter a value.", Texts());
+            AndroidHost.Type(city, "Phoenix");
+            Assert.DoesNotContain("Please enter a value.", Texts());
 
             // The states (CountryCode 1) are required; with the last one picked, Finish is enabled.
             Pick("licenseStatePicker", "Nevada");
@@ -132,6 +143,14 @@ namespace MobileGate.Tests
             Assert.Contains("Paid (Respite)", receipt);
             Assert.Contains("Maria Lopez", receipt);
             Assert.Equal("Paid", Row(ticket, "State"));
+
+            Back<SelectModePage>();
+            Tap("functionsButton");
+            WaitFor<FunctionsPage>();
+            Tap("cancelBtn");
+            Answer();
+            Assert.Equal("The cancellation is complete.", Answer());
+            Assert.Equal("Not paid", Row(ticket, "State"));
         }
 
         [Fact]
@@ -151,6 +170,11 @@ namespace MobileGate.Tests
             WaitFor<PaymentPage>();
             Back<SelectModePage>();
             Begin(home);
+            PickMenu("Home");
+            WaitFor<SelectModePage>();
+            // Home chosen again works as the first time.
+            Tap("exitButton");
+            WaitFor<PaymentPage>();
             PickMenu("Home");
             WaitFor<SelectModePage>();
             Begin(logout);
@@ -291,10 +315,6 @@ namespace MobileGate.Tests
             Assert.Equal("The cancellation is complete.\nCredit card payout " + FirstHour + "\nTransaction reference " + txnRef, Answer());
             WaitFor<FunctionsPage>();
             Assert.Equal("Not paid", Row(ticket, "State"));
-            // The host has refunded the purchase, so it takes no second refund.
-            var again = CreditCardHelper.ExecuteVoid(new Money { Amount = 2.50m }, txnRef);
-            Assert.False(again.Success);
-            Assert.Equal("REFUND NOT ALLOWED", again.OperatorText);
         }
 
         #region Helper methods

@@ -159,6 +159,13 @@ namespace MobileGate.Tests
             Assert.Equal(PrintBarcodeType.QrCode, Common.Current.PrintBarcodeType);
             Assert.Equal(PrintBarcodeType.QrCode, Stored().PrintBarcodeType);
 
+            // The choice outlasts a logout.
+            LogOut();
+            _app.Login();
+            settings = OpenSettingsLoggedIn();
+            Assert.NotNull(FindText("QR code"));
+            Assert.Equal(PrintBarcodeType.QrCode, Common.Current.PrintBarcodeType);
+
             ChooseTicketFormat(settings, 0);
             Assert.NotNull(FindText("Barcode"));
             Assert.Equal(PrintBarcodeType.Barcode, Stored().PrintBarcodeType);

@@ -52,6 +52,9 @@ namespace MobileGate.Views
             }
 
             IsPresented = false;
+            // ItemSelected comes only for a row other than the selected one, so the row is
+            // unselected to let the next tap on it work again.
+            MasterPage.ModiListView.SelectedItem = null;
             // Kept in sync with the current detail so other code can push pages onto it.
             MasterNavigation = Detail.Navigation;
         }
@@ -103,12 +106,13 @@ namespace MobileGate.Views
         {
             var commom = Common.Current;
 
-            // Only version, printer and terminal settings survive logout; every other field starts
-            // fresh.
+            // Only version, printer, ticket format and terminal settings survive logout; every other
+            // field starts fresh.
             Common.Current = new Common()
             {
                 VersionResponse = commom.VersionResponse,
                 DiscoveredPrinter = commom.DiscoveredPrinter,
+                PrintBarcodeType = commom.PrintBarcodeType,
                 TerminalSettings = commom.TerminalSettings
             };
 
