@@ -26,26 +26,27 @@ namespace MobileGate.Tests
         }
 
         [Fact]
-        public void GermanKeepsTheEnglishTextsAndLogsInWithItsLanguage()
+        public void GermanShowsTheGermanTextsAndLogsInWithItsLanguageUntilEnglishIsChosen()
         {
             LogOut();
-            TapText("Select user");
-            TapText("Berger");
-            TapText("Select language");
-            TapText("Deutsch");
+            ChooseLanguage("Select user", "Select language", "Deutsch");
 
-            // There are no German resources, so the German culture falls back to the English texts.
             Assert.Equal("de", _app.Ui(() => App.LocalizedResources.CurrentCultureInfo.Name));
-            Assert.NotNull(FindText("Select user"));
-            Assert.NotNull(FindText("Select device"));
+            Assert.NotNull(FindText("Benutzer auswählen"));
+            Assert.NotNull(FindText("Gerät auswählen"));
 
-            TapText("Select device");
+            TapText("Gerät auswählen");
             TapText("Handheld Short-term");
             AndroidHost.Type(Find<Entry>(e => e.AutomationId == "PasswordEntry"), "1234");
             AndroidHost.Tap(Find<Button>(b => b.AutomationId == "LogInButton"));
 
             _app.WaitUntil(() => Application.Current.MainPage is MobileGateMasterDetailPage);
             Assert.Equal(2, Stored().LanguageId);
+
+            LogOut();
+            ChooseLanguage("Benutzer auswählen", "Sprache auswählen", "English");
+            Assert.NotNull(FindText("Select user"));
+            Assert.NotNull(FindText("Select device"));
         }
 
         [Fact]
@@ -233,6 +234,15 @@ namespace MobileGate.Tests
         UserSetting Stored() => _app.Ui(() => App.Database.GetUserSetting());
 
         void TapText(string text) => Tap(FindText(text));
+
+        /// <summary>On the login page: the user Berger, then the language.</summary>
+        void ChooseLanguage(string selectUser, string selectLanguage, string language)
+        {
+            TapText(selectUser);
+            TapText("Berger");
+            TapText(selectLanguage);
+            TapText(language);
+        }
 
         Label FindText(string text) => Find<Label>(l => l.Text == text && l.IsVisible);
 
