@@ -55,6 +55,7 @@ namespace MobileGate.Models
         /// </summary>
         private GetLoginInfoResponse _loginInfoRespone = new GetLoginInfoResponse { IsFaulted = true, ExceptionMessage = string.Empty };
         public bool LastCancellation { get; set; }
+        public bool LastPaymentRespite { get; set; }
         public TimeSpan ServerOffsetTimeSpan { get; set; }
         public DateTime LoginDateTime { get; set; }
         private int _countPayments;

@@ -14,7 +14,8 @@ namespace MobileGate.ViewModels.Functions
 {
     /// <summary>
     /// Functions page: cancels the last payment. A cash payment is paid out by the operator; for a
-    /// card payment the operator chooses between a void on the terminal and a cash payout.
+    /// card payment the operator chooses between a void on the terminal and a cash payout; a
+    /// respite is only cancelled.
     /// </summary>
     public class FunctionViewModel : BaseViewModel
     {
@@ -84,6 +85,13 @@ namespace MobileGate.ViewModels.Functions
             Common.Current.LastCancellation = false;
             IsCancelEnabled = false;
 
+            if (Common.Current.LastPaymentRespite)
+            {
+                // A respite took no money, so there is nothing to pay out.
+                AlertPayoutDone(null);
+                return;
+            }
+
             Money returnMoney = response.returnMoney;
             string amount = FormatString.GetCurrenyAmount(Common.Current.ConfigInfo?.CultureDescriptor?.CurrencySymbol ?? string.Empty, returnMoney.Amount);
             string txnRef = Common.Current.LastTransactionCreditCardRef;
@@ -140,7 +148,7 @@ namespace MobileGate.ViewModels.Functions
         /// </summary>
         void AlertPayoutDone(string payoutText)
         {
-            AlertMessage alert = HelperClass.CreateInfoAlert(LocalizedValues.CancellationCompletedTxt + "\n" + payoutText);
+            AlertMessage alert = HelperClass.CreateInfoAlert(payoutText == null ? LocalizedValues.CancellationCompletedTxt : LocalizedValues.CancellationCompletedTxt + "\n" + payoutText);
             alert.Callback = res =>
             {
                 IsBusy = false;

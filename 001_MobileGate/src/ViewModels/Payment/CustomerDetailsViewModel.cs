@@ -428,6 +428,13 @@ namespace MobileGate.ViewModels.Payment
 
             BookPaymentRespone = await DependencyService.Get<ISalesService>().BookPaymentAsync(bookPaymentRequest);
 
+            if (!BookPaymentRespone.IsFaulted)
+            {
+                // The respite is now the last payment: cancelling it takes back no money.
+                Common.Current.LastCancellation = BookPaymentRespone.paymentInfo.CancelationAllowed;
+                Common.Current.LastPaymentRespite = true;
+            }
+
             if (BookPaymentRespone.IsFaulted)
             {
                 // On failure IsBusy is not reset here.

@@ -222,6 +222,7 @@ namespace MobileGate.ViewModels.Payment
                 // The cancellation flag and payment count are kept globally in Common.Current so
                 // other screens can read them after this one closes.
                 Common.Current.LastCancellation = response.paymentInfo.CancelationAllowed;
+                Common.Current.LastPaymentRespite = false;
                 Common.Current.CountPayments++;
                 if (PrintReceipt)
                 {
