@@ -8,21 +8,21 @@ using System.Xml;
 using System.Xml.Serialization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Configuration;
 using PaymentExpressTerminal.Models;
 
 namespace Stubs.Servers
 {
     /// <summary>
     /// Keeps the transactions in memory by TxnRef. A Purchase is approved once it has been polled
-    /// with Status PollsToComplete times; an amount whose cents are 76 is declined (the test-amount
-    /// rule of the real host). A Refund of an approved, not yet refunded purchase with that TxnRef
-    /// runs the same way. Wrong user or key, an unknown TxnRef and an unusable request are refused
-    /// at once.
+    /// with Status PollsToComplete times; an amount above the card limit (PaymentHost:CardLimit) is
+    /// declined. A Refund of an approved, not yet refunded purchase with that TxnRef runs the same
+    /// way, whatever its amount. Wrong user or key, an unknown TxnRef and an unusable request are
+    /// refused at once.
     /// </summary>
     public static class PaymentHost
     {
         private const int PollsToComplete = 2;
-        private const int DeclinedCents = 76;
 
         private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(Scr));
         private static readonly Dictionary<string, Transaction> Transactions = new Dictionary<string, Transaction>();
@@ -41,7 +41,8 @@ namespace Stubs.Servers
 
         /// <summary>
         /// Maps the host. Configuration: PaymentHost:User and PaymentHost:Key, the credentials the
-        /// terminal settings must carry.
+        /// terminal settings must carry, and PaymentHost:CardLimit, the largest amount a Purchase
+        /// is approved for.
         /// </summary>
         public static void MapPaymentHost(this WebApplication app)
         {
@@ -64,14 +65,14 @@ namespace Stubs.Servers
                     answer = Refused(request, "IK", "INVALID USER", "OR KEY");
                 else
                     lock (Transactions)
-                        answer = Answer(request);
+                        answer = Answer(request, app.Configuration.GetValue<decimal>("PaymentHost:CardLimit"));
 
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 await context.Response.WriteAsync(Serialize(answer), Encoding.UTF8);
             });
         }
 
-        private static Scr Answer(Scr request)
+        private static Scr Answer(Scr request, decimal cardLimit)
         {
             if (string.IsNullOrEmpty(request.TxnRef) || request.TxnRef.Length > 40)
                 return Refused(request, "PE", "INVALID", "TXNREF");
@@ -104,7 +105,7 @@ namespace Stubs.Servers
                     if (transaction == null)
                         return Refused(request, "PJ", "TXN NOT FOUND", null);
                     if (transaction.Polls < PollsToComplete && ++transaction.Polls == PollsToComplete)
-                        Complete(transaction);
+                        Complete(transaction, cardLimit);
                     return State(request.TxnRef, transaction);
 
                 default:
@@ -115,10 +116,9 @@ namespace Stubs.Servers
         /// <summary>
         /// Decides the outcome when the last poll completes the transaction.
         /// </summary>
-        private static void Complete(Transaction transaction)
+        private static void Complete(Transaction transaction, decimal cardLimit)
         {
-            var cents = (int)(transaction.Amount * 100 % 100);
-            transaction.Approved = transaction.TxnType == "Refund" || cents != DeclinedCents;
+            transaction.Approved = transaction.TxnType == "Refund" || transaction.Amount <= cardLimit;
             if (transaction.Approved)
             {
                 _sequence++;

@@ -34,7 +34,7 @@ namespace Stubs.Servers
                 { "--session-lifetime", "SessionLifetimeSeconds" }
             });
 
-            // The data file is also configuration, for the payment host's PaymentHost:User and :Key.
+            // The data file is also configuration, for the payment host's PaymentHost:User, :Key and :CardLimit.
             var dataFile = Path.Combine(builder.Environment.ContentRootPath, builder.Configuration["DataFile"]);
             builder.Configuration.AddJsonFile(dataFile);
             var data = JsonSerializer.Deserialize<BackOfficeData>(File.ReadAllText(dataFile),
