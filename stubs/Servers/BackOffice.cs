@@ -16,6 +16,7 @@ namespace Stubs.Servers
     {
         private readonly TimeSpan _sessionLifetime;
         private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
+        private readonly Dictionary<string, Transaction> _transactions = new Dictionary<string, Transaction>();
         private int _ticketSequence;
         private int _transactionSequence;
 
@@ -41,8 +42,6 @@ namespace Stubs.Servers
         public BackOfficeData Data { get; }
 
         public List<Ticket> Tickets { get; } = new List<Ticket>();
-
-        public Dictionary<string, Transaction> Transactions { get; } = new Dictionary<string, Transaction>();
 
         #region Sessions
 
@@ -109,14 +108,14 @@ namespace Stubs.Servers
                 Ticket = ticket,
                 Time = DateTime.Now
             };
-            Transactions[transaction.Id] = transaction;
+            _transactions[transaction.Id] = transaction;
             session.Transactions.Add(transaction);
             return transaction;
         }
 
         public Transaction GetTransaction(string transactionId)
         {
-            if (transactionId == null || !Transactions.TryGetValue(transactionId, out var transaction))
+            if (transactionId == null || !_transactions.TryGetValue(transactionId, out var transaction))
             {
                 throw new BackOfficeFault("Unknown transaction.");
             }

@@ -16,7 +16,7 @@ namespace Stubs.Servers
         public string OperatorName { get; set; }
 
         /// <summary>
-        /// The version the infrastructure and version services report.
+        /// The version the version service reports.
         /// </summary>
         public string Version { get; set; }
 

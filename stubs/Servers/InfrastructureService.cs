@@ -7,8 +7,7 @@ using SkidataFormsInfrastructureService;
 namespace Stubs.Servers
 {
     /// <summary>
-    /// The culture and states of the car park, the server time and the service version, for the
-    /// header's session.
+    /// The culture and states of the car park and the server time, for the header's session.
     /// </summary>
     public class InfrastructureService : InfrastructureServiceBinding
     {
@@ -35,11 +34,7 @@ namespace Stubs.Servers
             return Task.FromResult(new GetServerTimeResponse(DateTime.Now));
         }
 
-        public Task<GetVersionResponse> GetVersionAsync(GetVersionRequest request)
-        {
-            CheckSession(request.AuthenticationHeader);
-            return Task.FromResult(new GetVersionResponse(_backOffice.Data.Version));
-        }
+        public Task<GetVersionResponse> GetVersionAsync(GetVersionRequest request) => throw new NotSupportedException("No job of the app calls GetVersion");
 
         private void CheckSession(AuthenticationHeader header)
         {

@@ -50,7 +50,7 @@ namespace Stubs.Servers
         }
 
         /// <summary>
-        /// The receipt of a transaction's payment, marked when the payment was cancelled.
+        /// The receipt of a transaction's payment.
         /// </summary>
         public static PrintPage[] Receipt(BackOffice backOffice, Transaction transaction)
         {
@@ -89,11 +89,6 @@ namespace Stubs.Servers
             }
             page.Row(transaction.Kind == TransactionKind.Payment ? "Leave by" : "Paid until",
                 backOffice.DateTimeText(transaction.Kind == TransactionKind.Payment ? payment.Time.AddMinutes(backOffice.Data.Tariff.GraceMinutes) : transaction.PaidUntil));
-            if (payment.Cancelled)
-            {
-                page.NewLine();
-                page.Title("Payment cancelled", FontSizeEnum.Large);
-            }
             page.NewLine();
             page.Row("Device", transaction.Session.Device.DeviceName);
             page.Row("Operator", transaction.Session.UserName);

@@ -2,25 +2,22 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.Extensions.Logging;
 using SkidataFormsSalesService;
 using ArticleTypeEnum = SkidataFormsAuthenticationService.ArticleTypeEnum;
 
 namespace Stubs.Servers
 {
     /// <summary>
-    /// Entries, payments, validations and transfers of the logged-in device. Every operation needs
-    /// the session of the AuthenticationHeader.
+    /// Entries, payments, validations and transfers of the logged-in device. Every operation the
+    /// app calls needs the session of the AuthenticationHeader.
     /// </summary>
     public class SalesService : SalesServicePortBinding
     {
         private readonly BackOffice _backOffice;
-        private readonly ILogger<SalesService> _logger;
 
-        public SalesService(BackOffice backOffice, ILogger<SalesService> logger)
+        public SalesService(BackOffice backOffice)
         {
             _backOffice = backOffice;
-            _logger = logger;
         }
 
         #region Entry
@@ -259,14 +256,10 @@ namespace Stubs.Servers
             });
         }
 
-        public Task<CommitTransactionResponse> CommitTransactionAsync(CommitTransactionRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-            {
-                GetOpenTransaction(request.transactionId).State = TransactionState.Committed;
-                return new CommitTransactionResponse();
-            });
-        }
+        /// <summary>
+        /// The app books its entries and payments with autoCommit.
+        /// </summary>
+        public Task<CommitTransactionResponse> CommitTransactionAsync(CommitTransactionRequest request) => throw new NotSupportedException("No job of the app calls CommitTransaction");
 
         /// <summary>
         /// Drops an open transaction; a ticket issued by it is voided.
@@ -358,31 +351,14 @@ namespace Stubs.Servers
         #region Print data
 
         /// <summary>
-        /// The receipt of a paid transaction, or the ticket of an entry.
+        /// The app prints the tickets and receipts that the entries and payments answer.
         /// </summary>
-        public Task<GetReceiptResponse> GetReceiptAsync(GetReceiptRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-                new GetReceiptResponse(PrintData(_backOffice.GetTransaction(request.transactionId))));
-        }
+        public Task<GetReceiptResponse> GetReceiptAsync(GetReceiptRequest request) => throw new NotSupportedException("No job of the app calls GetReceipt");
 
         /// <summary>
-        /// The receipt of the ticket's last payment, or its entry ticket when it was not paid.
+        /// The app prints the tickets and receipts that the entries and payments answer.
         /// </summary>
-        public Task<GetReceiptByIdentificationResponse> GetReceiptByIdentificationAsync(GetReceiptByIdentificationRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-            {
-                var ticket = _backOffice.FindTicket(request.ticketId);
-                var transactions = _backOffice.Transactions.Values.Where(t => t.Ticket == ticket).ToList();
-                var transaction = transactions.LastOrDefault(t => t.Payment != null) ?? transactions.FirstOrDefault(t => t.Kind != TransactionKind.Payment);
-                if (transaction == null)
-                {
-                    throw new BackOfficeFault("There is no receipt for ticket " + ticket.Name + ".");
-                }
-                return new GetReceiptByIdentificationResponse(PrintData(transaction));
-            });
-        }
+        public Task<GetReceiptByIdentificationResponse> GetReceiptByIdentificationAsync(GetReceiptByIdentificationRequest request) => throw new NotSupportedException("No job of the app calls GetReceiptByIdentification");
 
         /// <summary>
         /// What is known of a ticket now: entry, area, payments, validations, the amount due.
@@ -397,23 +373,15 @@ namespace Stubs.Servers
 
         #region Events
 
-        public Task<StoreEventResponse> StoreEventAsync(StoreEventRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-            {
-                StoreEvent(session, request.eventEnum.ToString(), request.text);
-                return new StoreEventResponse();
-            });
-        }
+        /// <summary>
+        /// The app stores no events.
+        /// </summary>
+        public Task<StoreEventResponse> StoreEventAsync(StoreEventRequest request) => throw new NotSupportedException("No job of the app calls StoreEvent");
 
-        public Task<StoreSystemEventResponse> StoreSystemEventAsync(StoreSystemEventRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-            {
-                StoreEvent(session, "System " + request.unrNumber, request.text);
-                return new StoreSystemEventResponse();
-            });
-        }
+        /// <summary>
+        /// The app stores no events.
+        /// </summary>
+        public Task<StoreSystemEventResponse> StoreSystemEventAsync(StoreSystemEventRequest request) => throw new NotSupportedException("No job of the app calls StoreSystemEvent");
 
         #endregion
 
@@ -468,24 +436,6 @@ namespace Stubs.Servers
             var transaction = _backOffice.NewTransaction(session, kind, ticket);
             transaction.Article = article;
             return transaction;
-        }
-
-        private PrintPage[] PrintData(Transaction transaction)
-        {
-            if (transaction.Payment != null)
-            {
-                return PrintPages.Receipt(_backOffice, transaction);
-            }
-            if (transaction.Kind != TransactionKind.Payment)
-            {
-                return PrintPages.EntryTicket(_backOffice, transaction);
-            }
-            throw new BackOfficeFault("Transaction " + transaction.Id + " has no receipt.");
-        }
-
-        private void StoreEvent(Session session, string kind, string text)
-        {
-            _logger.LogInformation("Event {Entry}", string.Format("{0:s} {1} {2}: {3}", DateTime.Now, session.Device.DeviceName, kind, text));
         }
 
         #endregion
