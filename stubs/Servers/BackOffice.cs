@@ -397,9 +397,5 @@ namespace Stubs.Servers
     public class Transfer
     {
         public Ticket Ticket { get; set; }
-
-        public string FromArea { get; set; }
-
-        public bool Cancelled { get; set; }
     }
 }

@@ -170,7 +170,7 @@ namespace Stubs.Servers
             page.Row("Cancelled payments", cancelled.Count + " / " + backOffice.Money(cancelled.Sum(p => p.Amount)));
             page.Row("Validations", payments.Sum(p => p.Transaction.Validations.Count).ToString());
             page.Row("Electronic validations", session.ElectronicValidations.ToString());
-            page.Row("Transfers", session.Transfers.Count(t => !t.Cancelled).ToString());
+            page.Row("Transfers", session.Transfers.Count.ToString());
             page.NewLine();
             page.Row("Total", backOffice.Money(payments.Sum(p => p.Amount)));
             return page.Pages();

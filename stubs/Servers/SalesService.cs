@@ -52,21 +52,9 @@ namespace Stubs.Servers
         }
 
         /// <summary>
-        /// Takes back a ticket that has not been paid, for example when it could not be printed.
+        /// No page of the app takes back an issued ticket.
         /// </summary>
-        public Task<VoidEntryTransactionResponse> VoidEntryTransactionAsync(VoidEntryTransactionRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-            {
-                var ticket = _backOffice.FindTicketOnSite(request.ticketId);
-                if (ticket.PaidUntil != null)
-                {
-                    throw new BackOfficeFault("Ticket " + ticket.Name + " has been paid and cannot be voided.");
-                }
-                ticket.State = TicketState.Voided;
-                return new VoidEntryTransactionResponse();
-            });
-        }
+        public Task<VoidEntryTransactionResponse> VoidEntryTransactionAsync(VoidEntryTransactionRequest request) => throw new NotSupportedException("No job of the app calls VoidEntryTransaction");
 
         /// <summary>
         /// Issues a ticket that is paid at once: a flat rate, up to a time, for a number of hours,
@@ -321,30 +309,16 @@ namespace Stubs.Servers
                 {
                     throw new BackOfficeFault("Ticket " + ticket.Name + " is in area " + ticket.AreaName + ", not in " + session.Device.TransferFromAreaName + ".");
                 }
-                session.Transfers.Add(new Transfer { Ticket = ticket, FromArea = ticket.AreaName });
+                session.Transfers.Add(new Transfer { Ticket = ticket });
                 ticket.AreaName = session.Device.AreaName;
                 return new ExecuteTransferResponse();
             });
         }
 
         /// <summary>
-        /// Moves the car of the session's last transfer back, if that transfer is not cancelled
-        /// yet.
+        /// No page of the app cancels a transfer.
         /// </summary>
-        public Task<CancelLastTransferResponse> CancelLastTransferAsync(CancelLastTransferRequest request)
-        {
-            return Run(request.AuthenticationHeader, session =>
-            {
-                var transfer = session.Transfers.LastOrDefault();
-                if (transfer == null || transfer.Cancelled)
-                {
-                    throw new BackOfficeFault("There is no transfer to cancel.");
-                }
-                transfer.Cancelled = true;
-                transfer.Ticket.AreaName = transfer.FromArea;
-                return new CancelLastTransferResponse();
-            });
-        }
+        public Task<CancelLastTransferResponse> CancelLastTransferAsync(CancelLastTransferRequest request) => throw new NotSupportedException("No job of the app calls CancelLastTransfer");
 
         #endregion
 

@@ -23,7 +23,7 @@ namespace MobileGate.Tests
 {
     /// <summary>
     /// Electronic validation, transfer and read ticket data, each from the mode screen with a
-    /// barcode, a licence plate and an external card; and the two sales calls no screen uses yet.
+    /// barcode, a licence plate and an external card.
     /// </summary>
     [Collection("app")]
     public class ReadTransferValidationTests : ScreenTests
@@ -174,37 +174,6 @@ namespace MobileGate.Tests
             WaitFor<ShowPrintPageDataPage>();
             Assert.Contains("City parking card", Texts());
             Assert.Contains(Card.Identificator, Texts());
-        }
-
-        [Fact]
-        public void CancelLastTransferMovesTheCarBack()
-        {
-            _app.Login(deviceName: ShortTerm);
-            var ticket = Issue(null);
-            _app.Login(deviceName: LongTerm);
-            var sales = DependencyService.Get<ISalesService>();
-            Assert.False(sales.ExecuteTransferAsync(new ExecuteTransferRequest { ticketId = ticket }).Result.IsFaulted);
-            Assert.Equal("Long-term", Row(ticket, "Area"));
-
-            var response = sales.CancelLastTransferAsync(new CancelLastTransferRequest()).Result;
-
-            Assert.False(response.IsFaulted, response.ExceptionMessage);
-            Assert.Equal("Short-term", Row(ticket, "Area"));
-        }
-
-        [Fact]
-        public void VoidEntryTransactionTakesBackTheTicket()
-        {
-            _app.Login(deviceName: ShortTerm);
-            var ticket = Issue(null);
-            var sales = DependencyService.Get<ISalesService>();
-
-            var response = sales.VoidEntryTransactionAsync(new VoidEntryTransactionRequest { ticketId = ticket }).Result;
-
-            Assert.False(response.IsFaulted, response.ExceptionMessage);
-            var read = sales.ReadCardAsync(new ReadCardRequest { ticketId = ticket }).Result;
-            Assert.True(read.IsFaulted);
-            Assert.Contains("Unknown ticket.", read.ExceptionMessage);
         }
 
         #region Helper methods
