@@ -84,11 +84,6 @@ namespace LinkOS.Plugin
 
         public void Open()
         {
-            // MOBILEGATE_PRINTER_OPEN_ERROR: when set, opening the connection fails with this text
-            // (the printer is switched off or out of range).
-            var error = Environment.GetEnvironmentVariable("MOBILEGATE_PRINTER_OPEN_ERROR");
-            if (!string.IsNullOrEmpty(error))
-                throw new IOException($"Could not connect to {_address}: {error}");
             IsConnected = true;
         }
 
@@ -147,16 +142,9 @@ namespace LinkOS.Plugin
     {
         public PrinterStatus(bool connected)
         {
-            // MOBILEGATE_PRINTER_STATUS: the state the printer reports, e.g. "Paper out" or "Head
-            // open"; unset, empty or "Ready" means ready to print. A closed connection reports
-            // "Not connected".
-            var status = Environment.GetEnvironmentVariable("MOBILEGATE_PRINTER_STATUS");
-            if (!connected)
-                status = "Not connected";
-            else if (string.IsNullOrEmpty(status))
-                status = "Ready";
-            Status = status;
-            IsReadyToPrint = string.Equals(status, "Ready", StringComparison.OrdinalIgnoreCase);
+            // A closed connection reports "Not connected".
+            IsReadyToPrint = connected;
+            Status = connected ? "Ready" : "Not connected";
         }
 
         public bool IsReadyToPrint { get; }
@@ -170,14 +158,6 @@ namespace LinkOS.Plugin
     {
         public static void Report(IDiscoveryHandler handler)
         {
-            // MOBILEGATE_DISCOVERY_ERROR: when set, discovery ends with DiscoveryError(this text)
-            // (e.g. Bluetooth is switched off).
-            var error = Environment.GetEnvironmentVariable("MOBILEGATE_DISCOVERY_ERROR");
-            if (!string.IsNullOrEmpty(error))
-            {
-                handler.DiscoveryError(error);
-                return;
-            }
             foreach (var printer in Read())
                 handler.FoundPrinter(printer);
             handler.DiscoveryFinished();

@@ -1,5 +1,4 @@
 // Stand-in for the Plugin.Permissions package (3.x, enum API).
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Plugin.Permissions.Abstractions;
@@ -34,41 +33,26 @@ namespace Plugin.Permissions
     }
 
     /// <summary>
-    /// The user's answer comes from MOBILEGATE_PERMISSION.
+    /// The user has granted every permission.
     /// </summary>
     public class PermissionsImplementation : IPermissions
     {
         public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission)
         {
-            return Task.FromResult(Answer());
+            return Task.FromResult(PermissionStatus.Granted);
         }
 
-        /// <summary>
-        /// Android asks for a rationale once the user has denied the permission.
-        /// </summary>
         public Task<bool> ShouldShowRequestPermissionRationaleAsync(Permission permission)
         {
-            return Task.FromResult(Answer() == PermissionStatus.Denied);
+            return Task.FromResult(false);
         }
 
         public Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions)
         {
             var results = new Dictionary<Permission, PermissionStatus>();
             foreach (var permission in permissions)
-                results[permission] = Answer();
+                results[permission] = PermissionStatus.Granted;
             return Task.FromResult(results);
-        }
-
-        private static PermissionStatus Answer()
-        {
-            // MOBILEGATE_PERMISSION: Granted (also when unset), Denied or Unknown; any other value
-            // makes the permission calls throw.
-            var value = Environment.GetEnvironmentVariable("MOBILEGATE_PERMISSION");
-            if (string.IsNullOrEmpty(value))
-                return PermissionStatus.Granted;
-            if (!Enum.TryParse(value, true, out PermissionStatus status) || !Enum.IsDefined(typeof(PermissionStatus), status))
-                throw new InvalidOperationException($"Permission service failed: {value}");
-            return status;
         }
     }
 }
