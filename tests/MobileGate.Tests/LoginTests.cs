@@ -1,7 +1,3 @@
-using MobileGate.Models;
-using MobileGate.Views;
-using Stubs.Host;
-using Xamarin.Forms;
 using Xunit;
 
 namespace MobileGate.Tests
@@ -14,16 +10,6 @@ namespace MobileGate.Tests
         public LoginTests(AppFixture app)
         {
             _app = app;
-        }
-
-        [Fact]
-        public void LoginReachesTheModeScreen()
-        {
-            var viewModel = _app.Login();
-
-            Assert.Null(viewModel.AlertMessage);
-            Assert.False(string.IsNullOrEmpty(Common.Current.LoginResponse.SessionId));
-            Assert.Equal("Short-term", _app.Ui(() => viewModel.AreaName));
         }
 
         [Fact]

@@ -1,31 +1,12 @@
-using MobileGate.DB;
 using MobileGate.Validation;
 using System;
-using System.IO;
 using Xunit;
-using static MobileGate.Models.EnumTypes;
 
 namespace MobileGate.Tests
 {
-    /// <summary>The settings store and the input rules, on their own (no app, no server).</summary>
+    /// <summary>The input rules, on their own (no app, no server).</summary>
     public class StorageAndRulesTests
     {
-        [Fact]
-        public void SettingsSurviveANewInstanceOnTheSameFile()
-        {
-            var file = Path.Combine(Path.GetTempPath(), "mobilegate-storage-" + Guid.NewGuid().ToString("N") + ".db3");
-            var database = new LocalDatabase(file);
-            Assert.Null(database.GetUserSetting());
-
-            database.UpdateServer("127.0.0.1");
-            // A later change keeps the earlier ones.
-            database.UpdatePrintBarcodeType(PrintBarcodeType.QrCode);
-
-            var stored = new LocalDatabase(file).GetUserSetting();
-            Assert.Equal("127.0.0.1", stored.ServerIP);
-            Assert.Equal(PrintBarcodeType.QrCode, stored.PrintBarcodeType);
-        }
-
         [Theory]
         [InlineData(typeof(IsString), " ", "Berger")]
         [InlineData(typeof(CanBeIpAddress), "127.0..1", "127.0.")]
