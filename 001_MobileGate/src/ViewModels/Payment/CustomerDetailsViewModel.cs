@@ -428,19 +428,18 @@ namespace MobileGate.ViewModels.Payment
 
             BookPaymentRespone = await DependencyService.Get<ISalesService>().BookPaymentAsync(bookPaymentRequest);
 
-            if (!BookPaymentRespone.IsFaulted)
-            {
-                // The respite is now the last payment: cancelling it takes back no money.
-                Common.Current.LastCancellation = BookPaymentRespone.paymentInfo.CancelationAllowed;
-                Common.Current.LastPaymentRespite = true;
-            }
-
             if (BookPaymentRespone.IsFaulted)
             {
                 // On failure IsBusy is not reset here.
                 HandleErrorMessage(BookPaymentRespone, LocalizedValues.CanNotCompleteBookPaymentTxt);
+                return;
             }
-            else if (_printReceipt)
+
+            // The respite is now the last payment: cancelling it takes back no money.
+            Common.Current.LastCancellation = BookPaymentRespone.paymentInfo.CancelationAllowed;
+            Common.Current.LastPaymentRespite = true;
+
+            if (_printReceipt)
             {
                 // The receipt is printed only after a successful booking; the alert text says the
                 // payment succeeded if printing fails.
