@@ -250,12 +250,13 @@ namespace MobileGate
         {
             if (Common.Current.DiscoveredPrinter == null)
             {
-                // Prevents a second discovery from starting while one is still running.
+                // Prevents a second discovery from starting while one is still running. The flag
+                // is set before the task starts, so a call straight after this one sees it.
                 if (!_isDiscoveringOn)
                 {
+                    _isDiscoveringOn = true;
                     System.Threading.Tasks.Task.Run(() =>
                     {
-                        _isDiscoveringOn = true;
                         System.Threading.ManualResetEvent signal = new System.Threading.ManualResetEvent(false);
                         DiscoveryHandlerImplementation handler = new DiscoveryHandlerImplementation(ConnectionType.Bluetooth);
                         handler.FinishedEvent += (s, e) =>

@@ -155,14 +155,26 @@ namespace MobileGate.Tests
         }
 
         [Fact]
-        public void DateFieldOfAPrintedTextIsToday()
+        public void PrintedTextShowsTodayAndSpacesItsLinesByItsFont()
         {
             _app.Login();
             _app.TakePrinted();
-            var page = new PrintPage { PrintObjects = new PrintObject[] { new PrintText { Position = 10, Text = "Printed {0}", FontSize = FontSizeEnum.Normal, Alignment = AlignmentEnum.Left } } };
+            var page = new PrintPage
+            {
+                PrintObjects = new PrintObject[]
+                {
+                    new PrintText { Position = 10, Text = "Printed {0}", FontSize = FontSizeEnum.Normal, Alignment = AlignmentEnum.Left },
+                    new PrintNewLine(),
+                    new PrintText { Position = 10, Text = "Large\nlines", FontSize = FontSizeEnum.Large, Alignment = AlignmentEnum.Left },
+                }
+            };
 
             Assert.Null(App.PrintService.Print(new[] { page }));
-            Assert.Contains("^FDPrinted " + DateTime.Now.ToString("yyyy/MM/dd") + "^FS", _app.TakePrinted());
+            var printed = _app.TakePrinted();
+            Assert.Contains("^FDPrinted " + DateTime.Now.ToString("yyyy/MM/dd") + "^FS", printed);
+            // The lines of a Large text (33 dots) are 33 dots apart, below a Normal line (27 dots from 115).
+            Assert.Contains("^FO10,142^A@N,33,33,E:COU000.TTF^FH^FDLarge^FS", printed);
+            Assert.Contains("^FO10,175^A@N,33,33,E:COU000.TTF^FH^FDlines^FS", printed);
         }
 
         #region Helper methods

@@ -51,6 +51,9 @@ namespace MobileGate.Tests
             _app.WaitUntil(() => Find<Entry>().Text == scanned.Identificator);
             PayCash(scanned.Identificator);
 
+            // A plate typed over a scanned number is sent as the plate.
+            Assert.True(AndroidHost.Scan(typed.Identificator, ScanDataCollection.LabelType.I2of5) > 0);
+            _app.WaitUntil(() => Find<Entry>().Text == typed.Identificator);
             Type("barcodeEntry", plate.LicenseNo);
             PayCash(byPlate.Identificator);
 

@@ -174,6 +174,12 @@ namespace MobileGate.Tests
             WaitFor<ShowPrintPageDataPage>();
             Assert.Contains("City parking card", Texts());
             Assert.Contains(Card.Identificator, Texts());
+
+            // Data whose first line is a blank text, then a right-aligned one, shows that text in
+            // the first row.
+            var blankFirst = new PrintPage { PrintObjects = new PrintObject[] { new PrintText { Text = " " }, new PrintText { Text = "Due", Alignment = AlignmentEnum.Right } } };
+            var page = _app.Ui(() => new ShowPrintPageDataPage(new[] { blankFirst }));
+            Assert.Equal(0, _app.Ui(() => Grid.GetRow(All<Label>(page).Single(l => l.Text == "Due"))));
         }
 
         #region Helper methods

@@ -3,6 +3,7 @@ using MobileGate.Controls;
 using MobileGate.DB;
 using MobileGate.Models;
 using MobileGate.Services;
+using MobileGate.ViewModels.Settings;
 using MobileGate.Views;
 using MobileGate.Views.Settings;
 using Stubs.Host;
@@ -92,11 +93,23 @@ namespace MobileGate.Tests
         {
             _app.Login();
             Tap("paymentTerminalSettingsStack", OpenSettingsLoggedIn());
-            WaitFor<TerminalSettingsPage>();
-            string deviceId = _app.Ui(() => Common.Current.TerminalSettings.DeviceId);
+            var page = WaitFor<TerminalSettingsPage>();
+            var settings = Common.Current.TerminalSettings;
+            var (deviceId, dllName, className) = _app.Ui(() => (settings.DeviceId, settings.DllName, settings.ClassName));
 
+            // A value cleared in the settings is cleared on the page too.
             var row = Find<EntryTextOneLine>(r => r.TitleLabelText == "Device ID");
+            AndroidHost.Type(Find<Entry>(row), "T-SETTINGS-6");
+            _app.Ui(() => settings.DeviceId = "");
+            Assert.Equal("", _app.Ui(() => Find<Entry>(row).Text));
             AndroidHost.Type(Find<Entry>(row), "T-SETTINGS-7");
+
+            // The connection test tells whether the back office answers.
+            var viewModel = (TerminalSettingsViewModel)page.BindingContext;
+            _app.Ui(() => { settings.DllName = "PaymentExpressTerminal.dll"; settings.ClassName = "Terminal"; });
+            _app.Ui(() => viewModel.ConnectionCommand.Execute(null));
+            _app.WaitUntil(() => viewModel.AlertMessage != null);
+            Assert.Equal("Connection successful.", viewModel.AlertMessage.Message);
             AndroidHost.PressBack();
             WaitFor<SettingsPage>();
 
@@ -104,7 +117,7 @@ namespace MobileGate.Tests
             Assert.Equal("T-SETTINGS-7", stored.DeviceId);
             // The currency comes from the configuration at login; only its key is stored.
             Assert.Equal("US Dollar USD", stored.CurrencyDisplayText);
-            _app.Ui(() => Common.Current.TerminalSettings.DeviceId = deviceId);
+            _app.Ui(() => { settings.DeviceId = deviceId; settings.DllName = dllName; settings.ClassName = className; });
         }
 
         [Fact]

@@ -63,19 +63,23 @@ namespace MobileGate.Controls
                 _entry.Placeholder = PlaceHolderText;
             else if (e.PropertyName == EntryTextProperty.PropertyName)
             {
-                // Only non-empty values are copied into the entry. When the entry itself raised
-                // the change, the value written back equals its current text.
-                if(!string.IsNullOrEmpty(EntryText))
-                    _entry.Text = EntryText;
+                // Every value is copied into the entry, an empty one too. When the entry itself
+                // raised the change, the value written back equals its current text.
+                _entry.Text = EntryText;
             }
             else if (e.PropertyName == IsTitleEntryEnabledProperty.PropertyName)
             {
-                // Only switching off is handled. The title takes the placeholder grey and the
-                // whole control is disabled.
+                // Switched off, the title takes the placeholder grey and the whole control is
+                // disabled; switched on again, both are restored.
                 if (!IsTitleEntryEnabled)
                 {
                     _titleLabel.TextColor = _entry.PlaceholderColor;
                     IsEnabled = false;
+                }
+                else
+                {
+                    _titleLabel.TextColor = Color.Default;
+                    IsEnabled = true;
                 }
             }
         }

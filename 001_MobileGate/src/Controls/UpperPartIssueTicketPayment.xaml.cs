@@ -41,9 +41,15 @@ namespace MobileGate.Controls
 
         public bool _stopTimer = false;
 
+        /// <summary>
+        /// Counts the starts; a timer whose start is not the last one stops at its next tick.
+        /// </summary>
+        int _timerStarts;
+
         public void StartTimer()
         {
             _stopTimer = false;
+            int start = ++_timerStarts;
 
             // Shows the time at once instead of leaving the labels empty for the first second.
             SetDateTime();
@@ -58,7 +64,7 @@ namespace MobileGate.Controls
                     SetDateTime();
                 });
 
-                if (_stopTimer)
+                if (_stopTimer || start != _timerStarts)
                 {
                     return false;
                 }

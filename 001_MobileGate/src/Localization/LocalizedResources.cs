@@ -49,7 +49,7 @@ namespace MobileGate.Localization
             CurrentCultureInfo = CheckAndGetCulture(cultureInfo);
             ResourceManager = new System.Resources.ResourceManager(resource);
             _resourceManager = ResourceManager;
-            _currentCultureInfo = cultureInfo;
+            _currentCultureInfo = CurrentCultureInfo;
             // Listens under the empty message name, so any CultureChangedMessage sent with
             // string.Empty switches this instance.
             MessagingCenter.Subscribe<object, CultureChangedMessage>(this, string.Empty, OnCultureChanged);

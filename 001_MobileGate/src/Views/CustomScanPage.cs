@@ -17,6 +17,7 @@ namespace MobileGate.Views
     {
         ZXingScannerView zxing;
         Grid _grid;
+        AbsoluteLayout _leftRightBracket;
         public static readonly BindableProperty DefaultOverlayTopTextProperty =
         BindableProperty.Create("DefaultOverlayTopText", typeof(string), typeof(ZXingScannerPage), string.Empty, BindingMode.TwoWay, null);
 
@@ -169,12 +170,16 @@ namespace MobileGate.Views
         }
 
         /// <summary>
-        /// Runs on every size change and adds a 2-unit red line as wide as the page is at that
-        /// moment. It goes into the scanner's cell so it draws over the preview.
+        /// Runs on every size change and replaces the 2-unit red line with one as wide as the page
+        /// is at that moment. It goes into the scanner's cell so it draws over the preview.
         /// </summary>
         private void CustomScanPage_SizeChanged(object sender, EventArgs e)
         {
-            var leftRightBracket = new AbsoluteLayout()
+            if (_leftRightBracket != null)
+            {
+                _grid.Children.Remove(_leftRightBracket);
+            }
+            _leftRightBracket = new AbsoluteLayout()
             {
                 Padding = 0,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -191,17 +196,17 @@ namespace MobileGate.Views
 
             // Only the position is proportional: 0.5, 0.5 centres the line, and AutoSize keeps its
             // requested width and height.
-            AbsoluteLayout.SetLayoutBounds(leftRightBracket.Children[0], new Rectangle(0.5, 0.5, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
-            AbsoluteLayout.SetLayoutFlags(leftRightBracket.Children[0], AbsoluteLayoutFlags.PositionProportional);
+            AbsoluteLayout.SetLayoutBounds(_leftRightBracket.Children[0], new Rectangle(0.5, 0.5, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
+            AbsoluteLayout.SetLayoutFlags(_leftRightBracket.Children[0], AbsoluteLayoutFlags.PositionProportional);
 
             // Must match the scanner's row from the constructor: 1 with the label, 0 without.
             if (this._enterLabel)
             {
-                _grid.Children.Add(leftRightBracket, 0, 1);
+                _grid.Children.Add(_leftRightBracket, 0, 1);
             }
             else
             {
-                _grid.Children.Add(leftRightBracket, 0, 0);
+                _grid.Children.Add(_leftRightBracket, 0, 0);
             }
         }
 
@@ -222,9 +227,18 @@ namespace MobileGate.Views
             }
         }
 
+        /// <summary>
+        /// Scanning, analysis and the torch stop when the page leaves; InitScan starts scanning
+        /// again when it appears.
+        /// </summary>
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
+            zxing.IsScanning = zxing.IsAnalyzing = false;
+            if (zxing.IsTorchOn)
+            {
+                ToggleTorch();
+            }
         }
 
         /// <summary>

@@ -13,8 +13,6 @@ namespace MobileGate.PrinterFields.ZPL
         /// </summary>
         public override string ToString()
         {
-            ReplaceUnderscoreWithHexVal();
-
             if (Alignment == AlignmentEnum.Right)
                 return GetZpl_Alignment_LeftOrCenter("R");
             else if (Alignment == AlignmentEnum.Center)
@@ -22,7 +20,7 @@ namespace MobileGate.PrinterFields.ZPL
             string posField = string.Format("^FO{0},{1}", PosXAsix, PosYAsix);
             string font = GetZPLFont();
             // ^FH makes "_" act as a hex escape, which is why underscores are encoded first.
-            string fielData = string.Format("^FH^FD{0}^FS\r\n", Text);
+            string fielData = string.Format("^FH^FD{0}^FS\r\n", ReplaceUnderscoreWithHexVal());
             return posField + font + fielData;
         }
 
@@ -30,7 +28,7 @@ namespace MobileGate.PrinterFields.ZPL
         {
             string posField = string.Format("^FO{0},{1}", 0, PosYAsix);
             string font = GetZPLFont();
-            string fielData = string.Format("^FB550,1,0,{0},0^FH^FD{1}^FS\r\n", alignment, Text);
+            string fielData = string.Format("^FB550,1,0,{0},0^FH^FD{1}^FS\r\n", alignment, ReplaceUnderscoreWithHexVal());
             return posField + font + fielData;
         }
 
@@ -42,11 +40,10 @@ namespace MobileGate.PrinterFields.ZPL
             return $"^A@N,{GetFontSizeInPoints(FontSizeEnum)},{GetFontSizeInPoints(FontSizeEnum)},{@"E:COU000.TTF"}";
         }
 
-        private void ReplaceUnderscoreWithHexVal()
+        private string ReplaceUnderscoreWithHexVal()
         {
-            // Changes the Text property itself, so calling ToString twice would encode the
-            // underscores twice.
-            Text = Text.Replace("_", @"_5F");
+            // Text itself stays as it is, so every ToString encodes the underscores once.
+            return Text.Replace("_", @"_5F");
         }
 
         /// <summary>

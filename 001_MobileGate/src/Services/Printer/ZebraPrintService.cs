@@ -159,8 +159,8 @@ namespace MobileGate.Services.Printer
                         string nl = "\n";
                         if (printObject.Text.Contains(nl))
                         {
-                            // Each embedded line is printed as its own field; Y moves by the
-                            // previous object's font size, not this one's.
+                            // Each embedded line is printed as its own field; Y moves by this
+                            // object's font size.
                             string[] lines = printObject.Text.Split(new string[] { nl }, StringSplitOptions.None);
                             foreach (string line in lines)
                             {
@@ -172,7 +172,7 @@ namespace MobileGate.Services.Printer
                                     Text = line,
                                     Alignment = printObject.Alignment
                                 }).ToString();
-                                posY = CalcNewLineYPos(posY, LastFontSizeInPoints);
+                                posY = CalcNewLineYPos(posY, ZplLabel.GetFontSizeInPoints(printObject.FontSize));
                             }
                         }
                         else
@@ -231,9 +231,9 @@ namespace MobileGate.Services.Printer
             {
                 string dateFormat = "yyyy/MM/dd";
                 var dateNow = DateTime.Now.ToString(dateFormat);
-                // Any {0} in the label text is replaced by the date; a literal brace in the
-                // printed text would make string.Format throw.
-                var zplData = string.Format(zplLable, dateNow);
+                // Any {0} in the label text is replaced by the date; other braces are printed as
+                // they are.
+                var zplData = zplLable.Replace("{0}", dateNow);
                 printerConnection.Write(GetBytes(zplData));
             }
         }

@@ -195,7 +195,8 @@ namespace MobileGate.ViewModels.Payment
             // for the property updates that follow.
             request = await Task.Run(() => GetBookPaymentRequest());
 
-            // Returning here leaves IsBusy true and the button showing the paying text.
+            // A failed card debit has already alerted the user; answering that alert releases
+            // IsBusy and the button's paying text.
             if (request.paymentItem == null && IsCreditCardPayment)
             {
                 return;

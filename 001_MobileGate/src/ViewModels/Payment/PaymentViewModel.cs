@@ -131,6 +131,13 @@ namespace MobileGate.ViewModels.Payment
 
             BeginPaymentTransactionRequest request = new BeginPaymentTransactionRequest();
 
+            // A scan counts only while the entry still holds its number: typing over it makes the
+            // input typed again.
+            if (ScannedBarcodeResult?.Value != BarcoodeNumber)
+            {
+                ScannedBarcodeResult = null;
+            }
+
             // Typed input of ten characters or fewer is treated as a licence plate; longer typed
             // input or any scan is sent as a barcode, with Other symbology when typed.
             if (ScannedBarcodeResult == null && BarcoodeNumber.Length <= 10)

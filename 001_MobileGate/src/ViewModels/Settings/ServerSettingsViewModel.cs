@@ -103,7 +103,8 @@ namespace MobileGate.ViewModels.Settings
             ConnectionBtnText = LocalizedValues.LoadingTxt;
 
             // The trimmed address becomes the global server address before the calls, so both
-            // requests go to the value being tested.
+            // requests go to the value being tested; an address that does not answer is undone.
+            string previousServerIP = AppConstants.CurrentServerIP;
             AppConstants.CurrentServerIP = IPAdress.Value.Trim();
 
             SkidataFormsVersionService.GetEDWSVersionsResponse getVersionResponse = await DependencyService.Get<IVersionService>().GetEDWSVersionsAsync();
@@ -127,6 +128,7 @@ namespace MobileGate.ViewModels.Settings
             // not login info came back.
             if (getVersionResponse.IsFaulted)
             {
+                AppConstants.CurrentServerIP = previousServerIP;
                 AlertMessage = LoginViewModel.CanNotConnectToServer(getVersionResponse.ExceptionMessage);
             }
             else if (!getLoginInfoResponse.IsFaulted)

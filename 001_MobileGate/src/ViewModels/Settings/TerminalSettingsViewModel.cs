@@ -82,15 +82,24 @@ namespace MobileGate.ViewModels.Settings
                 IsBusy = true;
                 ConnectionBtnText = LocalizedValues.LoadingTxt;
 
-                // Only the back-office server is contacted here; the results are not shown or
-                // stored.
+                // Only the back-office server is contacted here; the result becomes the alert and
+                // is not stored.
                 SkidataFormsVersionService.GetEDWSVersionsResponse getVersionResponse = await DependencyService.Get<IVersionService>().GetEDWSVersionsAsync();
 
                 SkidataFormsAuthenticationService.GetLoginInfoResponse getLoginInfoResponse = new SkidataFormsAuthenticationService.GetLoginInfoResponse { IsFaulted = true, ExceptionMessage = "" };
 
                 if (!getVersionResponse.IsFaulted)
                 {
-                    await DependencyService.Get<IAuthenticationService>().GetLoginInfoAsync();
+                    getLoginInfoResponse = await DependencyService.Get<IAuthenticationService>().GetLoginInfoAsync();
+                }
+
+                if (getVersionResponse.IsFaulted)
+                {
+                    AlertMessage = LoginViewModel.CanNotConnectToServer(getVersionResponse.ExceptionMessage);
+                }
+                else
+                {
+                    AlertMessage = HelperClass.CreateInfoAlert(getLoginInfoResponse.IsFaulted ? FormatString.AddSpace(LocalizedValues.ConnectionOkButNoLogin, getLoginInfoResponse.ExceptionMessage) : LocalizedValues.ConnectionSuccess);
                 }
 
                 ConnectionBtnText = LocalizedValues.TestConnection;

@@ -156,9 +156,10 @@ namespace MobileGate.Views.Functions
                                     {
                                         // A right-aligned text after a blank or whitespace-only
                                         // text goes back one row and lands in the right column of
-                                        // the row before. The decrement also lowers the count of
-                                        // row definitions added below.
-                                        rowCount--;
+                                        // the row before; on the first row it stays there. The
+                                        // decrement also lowers the count of row definitions added
+                                        // below.
+                                        rowCount = Math.Max(rowCount - 1, 0);
                                         grid.Children.Add(textLabel, 2, rowCount); 
                                     }
                                     //Otherwise, it isn't first in line.

@@ -78,8 +78,8 @@ namespace MobileGate.Views.Settings
         }
 
         /// <summary>
-        /// Only the Bluetooth branch is reached from this page; errors are logged and leave the
-        /// handler as last assigned.
+        /// Only the Bluetooth branch is reached from this page; errors are logged and reported
+        /// through the handler, whose alert the page shows when it appears.
         /// </summary>
         private void StartDiscovery(ConnectionType connectionType)
         {
@@ -110,6 +110,7 @@ namespace MobileGate.Views.Settings
             catch (Exception ex)
             {
                 App.Logger.Error("Error discovering " + connectionType + " printers: " + ex.Message);
+                _discoveryHandlerImplementation?.DiscoveryError(ex.Message);
             }
         }
 
