@@ -47,6 +47,9 @@ namespace MobileGate.Tests
             Type("barcodeEntry", typed.Identificator);
             PayCash(typed.Identificator);
 
+            // A decoded item without data reads nothing and leaves the scanner working.
+            Assert.True(AndroidHost.Scan(null, ScanDataCollection.LabelType.I2of5) > 0);
+            Assert.True(string.IsNullOrEmpty(Find<Entry>().Text));
             Assert.True(AndroidHost.Scan(scanned.Identificator, ScanDataCollection.LabelType.I2of5) > 0);
             _app.WaitUntil(() => Find<Entry>().Text == scanned.Identificator);
             PayCash(scanned.Identificator);
@@ -233,6 +236,11 @@ namespace MobileGate.Tests
             var booked = DependencyService.Get<ISalesService>().BookPaymentAsync(new BookPaymentRequest { transactionId = transactionId, paymentItem = new CashPaymentItem { Amount = new Money { Amount = 2.50m } }, autoCommit = true }).Result;
             Assert.True(booked.IsFaulted);
             Assert.Contains("is cancelled.", booked.ExceptionMessage);
+
+            // Cancelling it again is refused, and the refusal is shown.
+            _app.Ui(() => viewModel.CancelTransactionCommand.Execute(null));
+            _app.WaitUntil(() => viewModel.AlertMessage != null);
+            Assert.Contains("is cancelled.", viewModel.AlertMessage.Message);
         }
 
         [Fact]

@@ -27,9 +27,9 @@ namespace MobileGate.Droid.Renderer
                 // default underline.
                 gd.SetColor((int)Color.Transparent); //set color to transparent
                 Control.SetBackgroundDrawable(gd); //set background
-                // Sets only the no-suggestions flag, replacing the raw input type that came from
-                // the Entry's keyboard settings.
-                Control.SetRawInputType(Android.Text.InputTypes.TextFlagNoSuggestions); // disable auto coorecte
+                // Adds the no-suggestions flag to the raw input type that came from the Entry's
+                // keyboard settings.
+                Control.SetRawInputType(Control.InputType | Android.Text.InputTypes.TextFlagNoSuggestions); // disable auto coorecte
             }
         }
     }

@@ -45,13 +45,13 @@ namespace MobileGate.Droid.Renderer
                 this.Pressed = false;
             }
             // Runs the command on Up wherever the finger is lifted. Element must be a
-            // ClickableStackLayout with a non-null Command.
+            // ClickableStackLayout; one without a Command does nothing.
             if (e.Event.Action == MotionEventActions.Up)
             {
                 // Moves the ripple's origin to the point where the finger was lifted.
                 this.Foreground.SetHotspot(e.Event.GetX(), e.Event.GetY());
                 this.Pressed = false;
-                (this.Element as ClickableStackLayout).Command.Execute(null);
+                (this.Element as ClickableStackLayout).Command?.Execute(null);
             }
         }
     }

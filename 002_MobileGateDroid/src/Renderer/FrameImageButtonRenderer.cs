@@ -108,9 +108,9 @@ namespace MobileGate.Droid.Renderer
             if (gradientDrawable != null)
             {
 
-                // This resets the stroke to width 3 on every property change. UpdateOutlineColor
-                // uses width 1, so the width depends on which path ran last.
-                gradientDrawable.SetStroke(3, Element.BorderColor.ToAndroid());
+                // This resets the stroke on every property change, with the width 1 that
+                // UpdateOutlineColor uses too.
+                gradientDrawable.SetStroke(1, Element.BorderColor.ToAndroid());
                 if (e.PropertyName == VisualElement.BackgroundColorProperty.PropertyName)
                 {
                     UpdateBackgroundColor(gradientDrawable);
@@ -158,9 +158,9 @@ namespace MobileGate.Droid.Renderer
         {
             if (Element.HasShadow)
             {
-                // The elevation comes from converting 10 through FromPixels. A value of 0 removes
-                // the shadow.
-                this.Elevation = (float)this.Context.FromPixels(10);
+                // The elevation is 10 density-independent units converted to pixels. A value of 0
+                // removes the shadow.
+                this.Elevation = (float)this.Context.ToPixels(10);
             }
             else
             {

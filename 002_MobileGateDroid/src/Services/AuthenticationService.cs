@@ -44,7 +44,7 @@ namespace MobileGate.Droid.Services
                 // Starts out faulted with an empty message. If no completion arrives before the
                 // timeout, this response is what gets returned.
                 var response = new SkidataFormsAuthenticationService.GetLoginInfoResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
                 GetLoginInfoCompletedEventHandler onCompleted = (s, e) =>
                 {
                     if (e.Error == null)
@@ -101,7 +101,7 @@ namespace MobileGate.Droid.Services
             return Task.Run(() =>
             {
                 var response = new SkidataFormsAuthenticationService.LoginResponse1() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
                 LoginCompletedEventHandler onCompleted = (s, e) =>
                 {
                     if (e.Error == null)
@@ -152,7 +152,7 @@ namespace MobileGate.Droid.Services
             return Task.Run(() =>
             {
                 var response = new SkidataFormsAuthenticationService.LogoutResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
                 LogoutCompletedEventHandler onCompleted = (s, e) =>
                 {
                     if (e.Error == null)

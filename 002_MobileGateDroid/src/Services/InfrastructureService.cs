@@ -38,7 +38,7 @@ namespace MobileGate.Droid.Services
                 // Faulted with an empty message until the completion handler replaces it. It is
                 // returned unchanged if the 15-second wait runs out.
                 var response = new SkidataFormsInfrastructureService.GetConfigurationResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
                 GetConfigurationCompletedEventHandler onCompleted = (s, e) =>
                 {
                     if (e.Error == null)
@@ -50,7 +50,7 @@ namespace MobileGate.Droid.Services
                     }
                     else
                     {
-                        App.Logger.Error("Error", e.Error);
+                        App.Logger.Error("Error: {@value1}", e.Error);
                         response = new SkidataFormsInfrastructureService.GetConfigurationResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
                     }
                     signal.Set();
@@ -92,7 +92,7 @@ namespace MobileGate.Droid.Services
             return Task.Run(() =>
             {
                 var response = new SkidataFormsInfrastructureService.GetServerTimeResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
                 GetServerTimeCompletedEventHandler onCompleted = (s, e) =>
                 {
                     if (e.Error == null)
@@ -103,7 +103,7 @@ namespace MobileGate.Droid.Services
                     }
                     else
                     {
-                        App.Logger.Error("Error", e.Error);
+                        App.Logger.Error("Error: {@value1}", e.Error);
                         response = new SkidataFormsInfrastructureService.GetServerTimeResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
                     }
                     signal.Set();
@@ -141,7 +141,7 @@ namespace MobileGate.Droid.Services
             return Task.Run(() =>
             {
                 var response = new SkidataFormsInfrastructureService.GetVersionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
                 GetVersionCompletedEventHandler onCompleted = (s, e) =>
                 {
                     if (e.Error == null)

@@ -44,7 +44,7 @@ namespace MobileGate.Droid.Services
                 // the completion event fires, this initial value is what gets returned, so a
                 // timeout shows up as IsFaulted with no message.
                 var response = new BeginEntryTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 // Runs on the proxy's completion thread, not on the Task.Run thread. It replaces
                 // the response and then releases the waiting thread through the signal.
@@ -137,7 +137,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new BeginPaymentTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new BeginPaymentTransactionCompletedEventHandler((s, e) =>
                 {
@@ -195,7 +195,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new BeginPayOnEntryTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new BeginPayOnEntryTransactionCompletedEventHandler((s, e) =>
                 {
@@ -252,7 +252,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new BookPaymentResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new BookPaymentCompletedEventHandler((s, e) =>
                 {
@@ -311,7 +311,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new BookValidationResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new BookValidationCompletedEventHandler((s, e) =>
                 {
@@ -366,7 +366,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new CancelLastPaymentResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new CancelLastPaymentCompletedEventHandler((s, e) => {
 
@@ -419,7 +419,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new CancelLastTransferResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new CancelLastTransferCompletedEventHandler((s, e) =>
                 {
@@ -472,23 +472,22 @@ namespace MobileGate.Droid.Services
         {
             return Task.Run(() =>
             {
-                // Starts faulted with an empty message, so only a timeout or a setup exception
-                // returns a fault.
+                // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new CancelTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new CancelTransactionCompletedEventHandler((s, e) => 
                 {
-                    // A service error is only logged here; it does not change the outcome set
-                    // below.
+                    // A service error is logged and reported as faulted with its message.
                     if (e.Error != null)
                     {
                         App.Logger.Error("Error: {@value1}", e.Error);
+                        response = new CancelTransactionResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
                     }
-
-                    // Set whenever the completion fires, with or without e.Error, so a completed
-                    // call is always reported as not faulted.
-                    response = new CancelTransactionResponse() { IsFaulted = false };
+                    else
+                    {
+                        response = new CancelTransactionResponse() { IsFaulted = false };
+                    }
                     signal.Set();
                 });
 
@@ -524,7 +523,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new ExecuteTransferResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new ExecuteTransferCompletedEventHandler((s, e) =>
                 {
@@ -575,7 +574,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new GetReceiptResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new GetReceiptCompletedEventHandler((s, e) =>
                 {
@@ -627,7 +626,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new GetReceiptByIdentificationResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new GetReceiptByIdentificationCompletedEventHandler((s, e) =>
                 {
@@ -683,7 +682,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new InsertElectronicValidationResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new InsertElectronicValidationCompletedEventHandler((s, e) =>
                 {
@@ -737,7 +736,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new ReadCardResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new ReadCardCompletedEventHandler((s, e) =>
                 {
@@ -791,7 +790,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new VoidEntryTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new VoidEntryTransactionCompletedEventHandler((s, e) =>
                 {
@@ -844,7 +843,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new CommitTransactionResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new CommitTransactionCompletedEventHandler((s, e) =>
                 {
@@ -893,7 +892,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new StoreEventResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new StoreEventCompletedEventHandler((s, e) =>
                 {
@@ -943,7 +942,7 @@ namespace MobileGate.Droid.Services
             {
                 // Starts faulted with an empty message, so a timeout returns a fault without text.
                 var response = new StoreSystemEventResponse() { IsFaulted = true, ExceptionMessage = "" };
-                var signal = new ManualResetEvent(false);
+                using var signal = new ManualResetEvent(false);
 
                 var handler = new StoreSystemEventCompletedEventHandler((s, e) =>
                 {

@@ -16,7 +16,6 @@ namespace MobileGate.Droid.Services
         #region Private Members
 
         private readonly MobileGate.Droid.TorvozoVersionService.VersionService _versionService;
-        private ManualResetEvent _signal;
 
         #endregion
 
@@ -42,9 +41,16 @@ namespace MobileGate.Droid.Services
                 // replaces it, the finally block can tell that the wait timed out.
                 var response = new GetEDWSVersionsResponse() { IsFaulted = true, ExceptionMessage = "" };
 
-                _signal = new ManualResetEvent(false);
+                // Each call has its own wait handle and user state, so overlapping calls on the
+                // shared proxy each take only their own completion.
+                using var signal = new ManualResetEvent(false);
+                var userState = new object();
                 GetEDWSVersionsCompletedEventHandler handler = (s, e) =>
                 {
+                    if (e.UserState != userState)
+                    {
+                        return;
+                    }
                     if (e.Error == null)
                     {
                         var mappedResult = Mapper.Map<TorvozoVersionService.EDWSVersionInfo[], SkidataFormsVersionService.EDWSVersionInfo[]>(e.Result);
@@ -55,7 +61,7 @@ namespace MobileGate.Droid.Services
                         App.Logger.Error("Error: {@value1}", e.Error);
                         response = new GetEDWSVersionsResponse() { IsFaulted = true, ExceptionMessage = ServiceErrorMessage.GetMessage(e.Error) };
                     }
-                    _signal.Set();
+                    signal.Set();
                 };
 
                 try
@@ -63,12 +69,12 @@ namespace MobileGate.Droid.Services
                     _versionService.Url = "https://" + AppConstants.CurrentServerIP + "/versionservice/versionservice.asmx";
                     _versionService.GetEDWSVersionsCompleted += handler;
                     App.Logger.Info("Calling GetEDWSVersionsAsync: {0}", _versionService.Url);
-                    _versionService.GetEDWSVersionsAsync();
+                    _versionService.GetEDWSVersionsAsync(userState);
 
                     // Gives up after 15000 ms without cancelling the call. The response then keeps
                     // whatever state it had, which is the initial faulted one if no completion
                     // arrived.
-                    _signal.WaitOne(15000);
+                    signal.WaitOne(15000);
                 }
                 catch (Exception ex)
                 {

@@ -149,6 +149,12 @@ namespace MobileGate.Droid.Services
             {
                 lock (_deviceLock)
                 {
+                    // The configuration can't be set while a read is pending, so that read is
+                    // cancelled first; the read below starts a new one.
+                    if (_scanner.IsReadPending)
+                    {
+                        _scanner.CancelRead();
+                    }
                     var config = _scanner.GetConfig();
                     // Aztec, MicroPDF, Pdf417, QrCode, D2of5, CodaBar, MicroQR and Tlc39 are
                     // decoded but have no dictionary entry, so they arrive as
@@ -308,8 +314,8 @@ namespace MobileGate.Droid.Services
         }
 
         /// <summary>
-        /// Acts only when both the manager and a scanner are held. The fields are cleared even if
-        /// disabling threw, so a later InitScanner acquires the device again.
+        /// Acts only when the manager is held. The fields are cleared even if disabling threw or
+        /// no scanner was found, so a later InitScanner acquires the device again.
         /// </summary>
         private void DeinitScanner()
         {
@@ -326,14 +332,15 @@ namespace MobileGate.Droid.Services
                     {
                         _logger.Error("DeinitScanner failed with " + e.ToString());
                     }
-                    if (_barcodeManager != null)
-                    {
-                        // The barcode feature is released only after the scanner itself.
-                        _emdkManager.Release(EMDKManager.FEATURE_TYPE.Barcode);
-                    }
-                    _barcodeManager = null;
-                    _scanner = null;
                 }
+                if (_barcodeManager != null)
+                {
+                    // The barcode feature is released only after the scanner itself, also when
+                    // the device had no scanner.
+                    _emdkManager.Release(EMDKManager.FEATURE_TYPE.Barcode);
+                }
+                _barcodeManager = null;
+                _scanner = null;
             }
         }
         /// <summary>
@@ -356,7 +363,7 @@ namespace MobileGate.Droid.Services
                     var scanDataList = scanDataCollection.GetScanData();
                     foreach (var scanData in scanDataList)
                     {
-                        if (scanDataList is not null)
+                        if (scanData is not null)
                         {
                             _logger.Info($"Invoking BarcodeScannerHandlerEvent with value: {scanData?.Data ?? string.Empty}, type: {scanData.LabelType}");
                         }
@@ -365,9 +372,9 @@ namespace MobileGate.Droid.Services
                             _logger.Warn("Invoking BarcodeScannerHandlerEvent with scanData is null!");
                         }
                         string text = scanData?.Data;
-                        text = text.Trim();
-                        // Empty or whitespace-only data still raises the event, with null barcode
-                        // info instead of being skipped.
+                        text = text?.Trim();
+                        // Missing, empty or whitespace-only data still raises the event, with null
+                        // barcode info instead of being skipped.
                         if (string.IsNullOrEmpty(text))
                         {
                             BarcodeScannerHandlerEvent?.Invoke(this, new BarcodeScannerEventArgs(null));

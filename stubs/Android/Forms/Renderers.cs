@@ -182,5 +182,10 @@ namespace Xamarin.Forms.Platform.Android
         {
             return pixels / self.Resources.DisplayMetrics.Density;
         }
+
+        public static float ToPixels(this AContext self, double dp)
+        {
+            return (float)(dp * self.Resources.DisplayMetrics.Density);
+        }
     }
 }
