@@ -55,7 +55,7 @@ namespace MobileGate
                 // platform's local file path.
                 if (database == null)
                 {
-                    database = new LocalDatabase(DependencyService.Get<IPathProvider>().GetLocalFilePath("localDatabase.db3"));
+                    database = new LocalDatabase(DependencyService.Get<IPathProvider>().GetLocalFilePath(AppConstants.DatabaseName));
                 }
                 return database;
             }
@@ -113,23 +113,20 @@ namespace MobileGate
         /// </summary>
         public static string GetTimeFormat()
         {
-            string defaultPatternWithoutSeconds = "HH:mm";
-            string patternSeconds = ":ss";
-
             var userTimeFormat = Common.Current.ConfigInfo.CultureDescriptor.ShortTimePattern;
 
             if (string.IsNullOrWhiteSpace(userTimeFormat))
             {
-                return (defaultPatternWithoutSeconds + patternSeconds);
+                return (AppConstants.DefaultHourMinFormat + AppConstants.DefaultSecFormat);
             }
 
-            if (userTimeFormat.Contains(patternSeconds))
+            if (userTimeFormat.Contains(AppConstants.DefaultSecFormat))
             {
                 return userTimeFormat;
             }
             else
             {
-                return (userTimeFormat + patternSeconds);
+                return (userTimeFormat + AppConstants.DefaultSecFormat);
             }
         }
 
@@ -139,13 +136,11 @@ namespace MobileGate
         /// </summary>
         public static string GetTimeFormatWithoutSeconds()
         {
-            string defaultPatternWithoutSeconds = "HH:mm";
-
             var userTimeFormat = Common.Current.ConfigInfo.CultureDescriptor.ShortTimePattern;
 
             if (string.IsNullOrWhiteSpace(userTimeFormat))
             {
-                return (defaultPatternWithoutSeconds);
+                return (AppConstants.DefaultHourMinFormat);
             }
 
             return (userTimeFormat);
@@ -156,8 +151,6 @@ namespace MobileGate
         /// </summary>
         public static string GetDateFormat()
         {
-            string defaultDateFormat = "dd.MM.yyyy";
-
             var configurationProfileUserDateFormat = Common.Current.ConfigInfo.CultureDescriptor.ShortDatePattern;
 
             if (!string.IsNullOrWhiteSpace(configurationProfileUserDateFormat))
@@ -166,7 +159,7 @@ namespace MobileGate
             }
             else
             {
-                return defaultDateFormat;
+                return AppConstants.DefaultDateFormat;
             }
         }
 

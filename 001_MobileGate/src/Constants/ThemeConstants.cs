@@ -28,11 +28,11 @@ namespace MobileGate.Constants
         /// The Android values use the "file#family" form that Xamarin.Forms expects for bundled
         /// fonts. iOS takes the font name only.
         /// </summary>
-        public static readonly string LightFont = Device.RuntimePlatform == "iOS" ?
+        public static readonly string LightFont = Device.RuntimePlatform == Device.iOS ?
         "SFCompactDisplay-Thin" : "Roboto-Light.ttf#Roboto-Light";
-        public static readonly string ThinFont = Device.RuntimePlatform == "iOS" ?
+        public static readonly string ThinFont = Device.RuntimePlatform == Device.iOS ?
         "SFCompactDisplay-Thin" : "Roboto-Light.ttf#Roboto-Light";
-        public static readonly string NormalFont = Device.RuntimePlatform == "iOS" ?
+        public static readonly string NormalFont = Device.RuntimePlatform == Device.iOS ?
         "SFCompactDisplay-Regular" : "Roboto-Regular.ttf#Roboto-Regular";
         
 

@@ -17,10 +17,6 @@ namespace MobileGate.Constants
         private const string ListViewDetailTitleClrKey = "listViewDetailTitleColor";
         private const string DividerLineClrKey = "dividerLineColor";
         private const string EntryTextClrKey = "entryTextColor";
-        /// <summary>
-        /// The literal keys in _themeDictionary must match these spellings exactly, or the getters
-        /// read a key that was never written.
-        /// </summary>
         private const string FooterTitleTextClrKey = "footerTitleTextColor";
         private const string RightArrowImgPath = "rightArrowImage";
         private const string CheckImage = "checkImage";
@@ -95,7 +91,7 @@ namespace MobileGate.Constants
                 }
             },
             { // Footer Title color
-                "footerTitleTextColor", new DayNightColor
+                FooterTitleTextClrKey, new DayNightColor
                 {
                     DayColor = ThemeConstants.GNeutral,
                     NightColor = ThemeConstants.GW20
@@ -142,10 +138,10 @@ namespace MobileGate.Constants
                 "exitImageOnClick", ThemeConstants.ExitOnClickResource
             },
             {
-                "rightArrowImage", ThemeConstants.RightArrowResource
+                RightArrowImgPath, ThemeConstants.RightArrowResource
             },
             {
-                "checkImage", ThemeConstants.CheckResource
+                CheckImage, ThemeConstants.CheckResource
             },
             { // Card line divider color
                 DividerLineClrKey, new DayNightColor
@@ -242,7 +238,7 @@ namespace MobileGate.Constants
             {
                 // In day mode the key is written only on iOS and Android; other platforms keep
                 // their existing value.
-                if (Device.RuntimePlatform == "iOS" || Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.iOS || Device.RuntimePlatform == Device.Android)
                 {
                     Application.Current.Resources[EntryTextClrKey] = ThemeConstants.GB40;
                 }
@@ -250,7 +246,7 @@ namespace MobileGate.Constants
             else
             {
                 // In night mode, iOS keeps GB40 and every other platform gets white.
-                Application.Current.Resources[EntryTextClrKey] = Device.RuntimePlatform == "iOS" ? ThemeConstants.GB40 : Color.White;
+                Application.Current.Resources[EntryTextClrKey] = Device.RuntimePlatform == Device.iOS ? ThemeConstants.GB40 : Color.White;
             }
         }
     }

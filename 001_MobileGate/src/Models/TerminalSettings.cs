@@ -1,3 +1,4 @@
+using MobileGate.Constants;
 using SQLite;
 using System.ComponentModel;
 using System.Globalization;
@@ -76,7 +77,7 @@ namespace MobileGate.Models
         /// <summary>
         /// By default it holds a full HTTPS URL rather than an IP and port.
         /// </summary>
-        private string _ipPort = "https://sec.windcave.com/pxmi3/pos.aspx";
+        private string _ipPort = AppConstants.PaymentExpressEndpointDefaultUrl;
 
         public string IPPort
         {

@@ -1,3 +1,4 @@
+using MobileGate.Constants;
 using MobileGate.Helper;
 using SkidataFormsAuthenticationService;
 using System;
@@ -47,14 +48,14 @@ namespace MobileGate.ViewModels
         {
             // Both success messages clear the identifier. These strings must match those used by
             // the senders and by UnSubscribe.
-            MessagingCenter.Subscribe<Object>(this, "ValidationExtCardSysSuc", ResetValue);
-            MessagingCenter.Subscribe<Object>(this, "FunctionsExtCardSysSuc", ResetValue);
+            MessagingCenter.Subscribe<Object>(this, SubscribingMessage.ValidationExtCardSysSuc, ResetValue);
+            MessagingCenter.Subscribe<Object>(this, SubscribingMessage.FunctionsExtCardSysSuc, ResetValue);
         }
 
         protected override void UnSubscribe()
         {
-            MessagingCenter.Unsubscribe<Object>(this, "ValidationExtCardSysSuc");
-            MessagingCenter.Unsubscribe<Object>(this, "FunctionsExtCardSysSuc");
+            MessagingCenter.Unsubscribe<Object>(this, SubscribingMessage.ValidationExtCardSysSuc);
+            MessagingCenter.Unsubscribe<Object>(this, SubscribingMessage.FunctionsExtCardSysSuc);
         }
 
         private void ResetValue(Object s)

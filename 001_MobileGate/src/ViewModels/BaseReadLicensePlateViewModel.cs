@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using MobileGate.Constants;
 using MobileGate.Helper;
 using Xamarin.Forms;
 
@@ -30,17 +31,17 @@ namespace MobileGate.ViewModels
 
         public override void Subscribe()
         {
-            MessagingCenter.Subscribe<object>(this, "ValidationLicenseSuc",
+            MessagingCenter.Subscribe<object>(this, SubscribingMessage.ValidationLicenseSuc,
                 ResetValue);
 
-            MessagingCenter.Subscribe<object>(this, "FunctionsnLicenseSuc",
+            MessagingCenter.Subscribe<object>(this, SubscribingMessage.FunctionsnLicenseSuc,
                 ResetValue);
         }
 
         protected override void UnSubscribe()
         {
-            MessagingCenter.Unsubscribe<object>(this, "ValidationLicenseSuc");
-            MessagingCenter.Unsubscribe<object>(this, "FunctionsnLicenseSuc");
+            MessagingCenter.Unsubscribe<object>(this, SubscribingMessage.ValidationLicenseSuc);
+            MessagingCenter.Unsubscribe<object>(this, SubscribingMessage.FunctionsnLicenseSuc);
         }
 
         private void ResetValue(object s)

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Input;
+using MobileGate.Constants;
 using MobileGate.Helper;
 using MobileGate.Models;
 using MobileGate.Services;
@@ -66,17 +67,17 @@ namespace MobileGate.ViewModels
 
         public override void Subscribe()
         {
-            MessagingCenter.Subscribe<object>(this, "ValidationBarcodeSuc",
+            MessagingCenter.Subscribe<object>(this, SubscribingMessage.ValidationBarcodeSuc,
                 ResetValue);
 
-            MessagingCenter.Subscribe<object>(this, "FunctionsBarcodeSuc",
+            MessagingCenter.Subscribe<object>(this, SubscribingMessage.FunctionsBarcodeSuc,
                 ResetValue);
         }
 
         protected override void UnSubscribe()
         {
-            MessagingCenter.Unsubscribe<object>(this, "ValidationBarcodeSuc");
-            MessagingCenter.Unsubscribe<object>(this, "FunctionsBarcodeSuc");
+            MessagingCenter.Unsubscribe<object>(this, SubscribingMessage.ValidationBarcodeSuc);
+            MessagingCenter.Unsubscribe<object>(this, SubscribingMessage.FunctionsBarcodeSuc);
         }
 
         private void ResetValue(object s)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using MobileGate.Constants;
 using MobileGate.Localization;
 using MobileGate.Models;
 using MobileGate.SkidataPartialClasses;
@@ -102,15 +103,15 @@ namespace MobileGate.ViewModels
             // sets PrintPages without one.
             if (req.ticketId is LicensePlateIdentification)
             {
-                MessagingCenter.Send<object>(this, "FunctionsnLicenseSuc");
+                MessagingCenter.Send<object>(this, SubscribingMessage.FunctionsnLicenseSuc);
             }
             else if(req.ticketId is GenericIdentification)
             {
-                MessagingCenter.Send<object>(this, "FunctionsExtCardSysSuc");
+                MessagingCenter.Send<object>(this, SubscribingMessage.FunctionsExtCardSysSuc);
             }
             else if (req.ticketId is BarcodeIdentification)
             {
-                MessagingCenter.Send<object>(this, "FunctionsBarcodeSuc");
+                MessagingCenter.Send<object>(this, SubscribingMessage.FunctionsBarcodeSuc);
             }
             PrintPages = resp.cardPrintData;
             IsBusy = false;

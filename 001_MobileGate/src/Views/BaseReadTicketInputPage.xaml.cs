@@ -1,4 +1,5 @@
 using System;
+using MobileGate.Constants;
 using MobileGate.Controls;
 using MobileGate.Helper;
 using MobileGate.Localization;
@@ -86,7 +87,7 @@ namespace MobileGate.Views
         {
             // The height captured in Page_SizeChanged sizes the scanner page's overlay at a fifth
             // of this page; before the first size change it is zero.
-            _scannerPage = new CustomScanPage(Title, _height * 0.2, false);
+            _scannerPage = new CustomScanPage(Title, _height * ThemeConstants.CustomScanOverlayHeight, false);
 
             _scannerPage.Appearing += _scannerPage_Appearing;
             _scannerPage.OnScanResult += result =>

@@ -53,9 +53,9 @@ namespace MobileGate.Views
             // LoginPage. Example: a width of 400 gives a 340 login stack with 40 side padding.
             double widthValue = (sender as LoginPage).Width;
             //Set Layout From StackLayout
-            loginStack.WidthRequest = widthValue * 0.85;
+            loginStack.WidthRequest = widthValue * ThemeConstants.MainContentDisplayRatio;
             //Set Side paddings
-            double sidePadding = widthValue * 0.1;
+            double sidePadding = widthValue * ThemeConstants.MainContentPadding;
 
             // Resetting Top and Bottom to 0 here means the settingsTapStack padding below is
             // always based on 0, not on the previous resize's values.

@@ -1,3 +1,4 @@
+using MobileGate.Constants;
 using SkidataFormsSalesService;
 
 namespace MobileGate.PrinterFields.ZPL
@@ -37,7 +38,7 @@ namespace MobileGate.PrinterFields.ZPL
 
             // Height and width are both the point size, using the TTF font stored on the printer's
             // E: drive.
-            return $"^A@N,{GetFontSizeInPoints(FontSizeEnum)},{GetFontSizeInPoints(FontSizeEnum)},{@"E:COU000.TTF"}";
+            return $"^A@N,{GetFontSizeInPoints(FontSizeEnum)},{GetFontSizeInPoints(FontSizeEnum)},{ZPLConstants.Font}";
         }
 
         private string ReplaceUnderscoreWithHexVal()

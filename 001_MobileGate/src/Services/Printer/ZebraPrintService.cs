@@ -1,6 +1,7 @@
 using AutoMapper;
 using LinkOS.Plugin;
 using LinkOS.Plugin.Abstractions;
+using MobileGate.Constants;
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
@@ -141,7 +142,7 @@ namespace MobileGate.Services.Printer
             // below the logo.
             int labelWidth = 813;
             int posXLogo = 103;
-            string zpl = $"^FO{posXLogo.ToString()},0^XGE:LOGO.GRF^FS";
+            string zpl = $"^FO{posXLogo.ToString()},0^XGE:{ZPLConstants.Logo}^FS";
             int posY = 115;
             int LastFontSizeInPoints = 0;
 

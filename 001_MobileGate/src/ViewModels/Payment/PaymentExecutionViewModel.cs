@@ -306,7 +306,7 @@ namespace MobileGate.ViewModels.Payment
         public override void Subscribe()
         {
             //Subscribes to the PayWithCreditCard message so we will be notified when pay with credit card command is fired.
-            MessagingCenter.Subscribe<object>(this, "PayWithCreditCard", SetCreditCardPayment);
+            MessagingCenter.Subscribe<object>(this, SubscribingMessage.PayWithCreditCard, SetCreditCardPayment);
         }
 
         void SetCreditCardPayment(object s)
@@ -316,7 +316,7 @@ namespace MobileGate.ViewModels.Payment
 
         protected override void UnSubscribe()
         {
-            MessagingCenter.Unsubscribe<object>(this, "PayWithCreditCard");
+            MessagingCenter.Unsubscribe<object>(this, SubscribingMessage.PayWithCreditCard);
         }
 
         #endregion

@@ -60,7 +60,7 @@ namespace MobileGate.ViewModels.Payment
 
         void ExecuteCreditCardPayment()
         {
-            MessagingCenter.Send<object>(this, "PayWithCreditCard");
+            MessagingCenter.Send<object>(this, SubscribingMessage.PayWithCreditCard);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using MobileGate.Constants;
 using MobileGate.Helper;
 using MobileGate.Localization;
 using MobileGate.Models;
@@ -46,7 +47,7 @@ namespace MobileGate.ViewModels.Settings
             // An empty endpoint is filled with a default URL when the page opens.
             if (string.IsNullOrEmpty(TerminalSettings.IPPort))
             {
-                TerminalSettings.IPPort = "https://sec.windcave.com/pxmi3/pos.aspx";
+                TerminalSettings.IPPort = AppConstants.PaymentExpressEndpointDefaultUrl;
             }
         }
 

@@ -20,7 +20,7 @@ namespace MobileGate.Views.Entrance
             BindingContext = viewModel;
             viewModel.PropertyChanged += ViewModel_PropertyChanged;
 
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 stackForCustomRatioGrid.Spacing = 0;
             }

@@ -1,3 +1,4 @@
+using MobileGate.Constants;
 using MobileGate.Helper;
 using MobileGate.Models;
 using static MobileGate.Models.EnumTypes;
@@ -111,7 +112,7 @@ namespace MobileGate.Views.Payment
 
         private async void ScanTicket()
         {
-            _scannerPage = new CustomScanPage(Title, _height * 0.2);
+            _scannerPage = new CustomScanPage(Title, _height * ThemeConstants.CustomScanOverlayHeight);
             _scannerPage.Appearing += _scannerPage_Appearing;
 
             _scannerPage.OnScanResult += delegate (Result result)
