@@ -32,16 +32,15 @@ namespace MobileGate.Views
             }
             else
             {
-                var tempReference = SelectMode.IssueTicket;
                 if (FunctionAccessRight.LicenseplateRequired)
                 {
                     // Plate capture comes before ticket issue, yet the mode recorded is still
                     // IssueTicket.
-                    entranceOrTransferButton.Command = new Command(() => { NavigateToModeAsync(() => { return new LicensePlate(); }, tempReference); });
+                    entranceOrTransferButton.Command = new Command(() => { NavigateToModeAsync(() => { return new LicensePlate(); }, SelectMode.IssueTicket); });
                 }
                 else
                 {
-                    entranceOrTransferButton.Command = new Command(() => { NavigateToModeAsync(() => { return new IssueTicketPage(null); }, tempReference); });
+                    entranceOrTransferButton.Command = new Command(() => { NavigateToModeAsync(() => { return new IssueTicketPage(null); }, SelectMode.IssueTicket); });
                 }
             }
 

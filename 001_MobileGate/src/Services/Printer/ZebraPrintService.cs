@@ -172,7 +172,7 @@ namespace MobileGate.Services.Printer
                                     FontSizeEnum = printObject.FontSize,
                                     Text = line,
                                     Alignment = printObject.Alignment
-                                }).ToString();
+                                });
                                 posY = CalcNewLineYPos(posY, ZplLabel.GetFontSizeInPoints(printObject.FontSize));
                             }
                         }
@@ -185,7 +185,7 @@ namespace MobileGate.Services.Printer
                                 FontSizeEnum = printObject.FontSize,
                                 Text = printObject.Text,
                                 Alignment = printObject.Alignment
-                            }).ToString();
+                            });
                         }
                         // The next new line uses this font size for its spacing.
                         LastFontSizeInPoints = ZplLabel.GetFontSizeInPoints(printObject.FontSize);
@@ -206,7 +206,7 @@ namespace MobileGate.Services.Printer
                                 Text = printObject.BarcodeValue,
                                 FontSizeEnum = fontSize,
                                 Alignment = SkidataFormsSalesService.AlignmentEnum.Center
-                            }).ToString();
+                            });
                             posY += LastFontSizeInPoints;
                             LastFontSizeInPoints = ZplLabel.GetFontSizeInPoints(fontSize);
 
@@ -271,8 +271,7 @@ namespace MobileGate.Services.Printer
 
         private byte[] GetBytes(string str)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(str);
-            return bytes;
+            return Encoding.UTF8.GetBytes(str);
         }
 
         private bool PreCheckPrinterStatus(IZebraPrinter printer)
@@ -289,8 +288,7 @@ namespace MobileGate.Services.Printer
 
         private AlertMessage AlertNoPrinter()
         {
-            string msg = $"{LocalizedValues.PrintRetryOrConnectionViaSettingTxt}";
-            return HelperClass.CreateErrorAlert(msg);
+            return HelperClass.CreateErrorAlert($"{LocalizedValues.PrintRetryOrConnectionViaSettingTxt}");
         }
 
         private AlertMessage AlertNoZplPrinter()

@@ -17,8 +17,7 @@ namespace MobileGate.ViewModels.IssueTicket
             CustomItems = new List<T>();
             if (DeviceInfo.Articles != null && DeviceInfo.Articles.Length > 0)
             {
-                var articles = DeviceInfo.Articles.ToList();
-                foreach (ArticleInfo articleInfo in articles)
+                foreach (ArticleInfo articleInfo in DeviceInfo.Articles.ToList())
                 {
                     // Lost-ticket articles are excluded here because they are issued through the
                     // lost-ticket button instead.

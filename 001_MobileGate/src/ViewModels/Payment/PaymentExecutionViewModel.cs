@@ -209,8 +209,7 @@ namespace MobileGate.ViewModels.Payment
                 request.paymentItem.Amount = ValidatedMoney;
             }
 
-            var paymentAction = DependencyService.Get<ISalesService>();
-            BookPaymentResponse response = await paymentAction.BookPaymentAsync(request);
+            BookPaymentResponse response = await DependencyService.Get<ISalesService>().BookPaymentAsync(request);
 
             if (response.IsFaulted)
             {
@@ -275,8 +274,7 @@ namespace MobileGate.ViewModels.Payment
                 transactionId = _payOnEntryTransactionInfo != null ? _payOnEntryTransactionInfo.TransactionId : _paymentTransactionInfo.TransactionId
             };
 
-            var validationAction = DependencyService.Get<ISalesService>();
-            BookValidationResponse response = await validationAction.BookValidationAsync(request);
+            BookValidationResponse response = await DependencyService.Get<ISalesService>().BookValidationAsync(request);
             ResetPaidBtnText();
 
             if (response.IsFaulted)

@@ -28,7 +28,7 @@ namespace MobileGate.ViewModels.Payment
     {
         public PaymentMethodsViewModel()
         {
-             List<T> items = new List<T>
+            CustomItems = new List<T>
             {
                 new T
                 {
@@ -55,7 +55,6 @@ namespace MobileGate.ViewModels.Payment
                     ShowIconAlways = false,
                 }
             };
-            CustomItems = items;
         }
 
         void ExecuteCreditCardPayment()

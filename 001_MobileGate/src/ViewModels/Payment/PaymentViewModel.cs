@@ -153,8 +153,7 @@ namespace MobileGate.ViewModels.Payment
                 };
             }
 
-            var paymentAction = DependencyService.Get<ISalesService>();
-            BeginPaymentTransactionRes = await paymentAction.BeginPaymentTransactionAsync(request);
+            BeginPaymentTransactionRes = await DependencyService.Get<ISalesService>().BeginPaymentTransactionAsync(request);
 
             if (BeginPaymentTransactionRes.IsFaulted)
             {
@@ -233,13 +232,11 @@ namespace MobileGate.ViewModels.Payment
                 request.prePaymentRange = lostTicketArticle.PrePaymentRange;
             }
 
-            var salesAction = DependencyService.Get<ISalesService>();
-            BeginPayOnEntryTransactionResponse response = await salesAction.BeginPayOnEntryTransactionAsync(request);
+            BeginPayOnEntryTransactionResponse response = await DependencyService.Get<ISalesService>().BeginPayOnEntryTransactionAsync(request);
 
-            BeginPayOnEntryTransactionResponse beginPayOnEntryTransactionResponseRes = response;
-            if (beginPayOnEntryTransactionResponseRes.IsFaulted)
+            if (response.IsFaulted)
             {
-              BeginPayOnEntryTransactionResponse = beginPayOnEntryTransactionResponseRes;
+                BeginPayOnEntryTransactionResponse = response;
                 HandleErrorMessage(BeginPayOnEntryTransactionResponse, LocalizedValues.BeginTransactionErrorTxt);
             }
             else
@@ -248,7 +245,7 @@ namespace MobileGate.ViewModels.Payment
                 // BeginPayOnEntryTransactionResponse move on only once the ticket exists on paper.
                 Print(response.payOnEntryTransactionInfo.EntryTicketPrintData, LocalizedValues.TicketNotPrinted, () =>
                 {
-                    BeginPayOnEntryTransactionResponse = beginPayOnEntryTransactionResponseRes;
+                    BeginPayOnEntryTransactionResponse = response;
                 });
             }
             // Restores the button text replaced by the printing text above, on both success and

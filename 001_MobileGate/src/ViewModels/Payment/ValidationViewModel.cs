@@ -61,8 +61,7 @@ namespace MobileGate.ViewModels.Payment
         {
             // Ids are matched as strings because list items carry the id as text; First throws if
             // the id is no longer configured.
-            ValidationInfo v = DeviceInfo.Validations.Where(a => a.ValidationId.ToString() == SelectedCustomItem.Id).First();
-            Common.Current.SelectedValidation = v;
+            Common.Current.SelectedValidation = DeviceInfo.Validations.Where(a => a.ValidationId.ToString() == SelectedCustomItem.Id).First();
             ReturnBackFlag = true;
         }
         #endregion
