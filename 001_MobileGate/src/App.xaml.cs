@@ -83,7 +83,7 @@ namespace MobileGate
 
             LocalizedResources = new LocalizedResources(typeof(AppResources));
             InitializeComponent();
-            InitDayNightModeMode();
+            InitDayNightMode();
             InitBarcodeFormat();
 
             // A stored login response skips the login screen and opens the main menu.
@@ -163,7 +163,7 @@ namespace MobileGate
             }
         }
 
-        private void InitDayNightModeMode()
+        private void InitDayNightMode()
         {
             UserSetting userSetting = Database.GetUserSetting();
 

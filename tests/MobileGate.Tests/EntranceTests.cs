@@ -193,7 +193,7 @@ namespace MobileGate.Tests
         {
             Tap("entranceOrTransferButton");
             WaitFor<LicensePlate>();
-            Type("barcodeEntry", plate);
+            Type("licensePlateEntry", plate);
             Tap(Find<Button>(b => b.Text == "Confirm"));
             return WaitFor<IssueTicketPage>();
         }

@@ -40,8 +40,8 @@ namespace MobileGate.Constants
         /// </summary>
         static AppConstants()
         {
-            var serverIp = App.Database.GetUserSetting();
-            CurrentServerIP = serverIp != null && serverIp.ServerIP != null ? serverIp.ServerIP : DefaultServerIP;
+            var userSetting = App.Database.GetUserSetting();
+            CurrentServerIP = userSetting != null && userSetting.ServerIP != null ? userSetting.ServerIP : DefaultServerIP;
         }
     }
 }

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using MobileGate.Constants;
-using BorderLessEntry = MobileGate.Controls.BorderlessEntry;
 
 namespace MobileGate.Controls
 {
@@ -11,13 +10,13 @@ namespace MobileGate.Controls
     public class EntryTextOneLine : Grid
     {
         private Label _titleLabel;
-        private BorderLessEntry _entry;
+        private BorderlessEntry _entry;
 
         public EntryTextOneLine()
         {
             _titleLabel = new Label() { Style = _textStyle };
             
-            _entry = new BorderLessEntry
+            _entry = new BorderlessEntry
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -40,14 +39,14 @@ namespace MobileGate.Controls
             RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             
-            BoxView lineAbove = new BoxView() { Style = _lineStyle, WidthRequest = this.Width };
-            BoxView lineBelow = new BoxView() { Style = _lineStyle, WidthRequest = this.Width };
+            BoxView entryLine = new BoxView() { Style = _lineStyle, WidthRequest = this.Width };
+            BoxView titleLine = new BoxView() { Style = _lineStyle, WidthRequest = this.Width };
 
             // Row 0 holds the title and entry. Row 1 holds one divider under each column.
             Children.Add(_titleLabel, 0, 0);
             Children.Add(_entry, 1, 0);
-            Children.Add(lineAbove, 1, 1);
-            Children.Add(lineBelow, 0, 1);
+            Children.Add(entryLine, 1, 1);
+            Children.Add(titleLine, 0, 1);
 
             _entry.TextChanged += _entry_TextChanged;
             PropertyChanged += EntryTextOneLine_PropertyChanged;

@@ -61,7 +61,7 @@ namespace MobileGate.Views
                 // still-open scanner page accept its next result.
                 case nameof(_baseReadTicketInputViewModel.ScanAgain):
                     if(_baseReadTicketInputViewModel.ScanAgain && _scannerPage !=null)
-                        _scannerPage.ScanIsNotBusy = false;
+                        _scannerPage.ScanResultTaken = false;
                     break;
             }
         }
@@ -94,12 +94,12 @@ namespace MobileGate.Views
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    // ScanIsNotBusy doubles as a "result already taken" latch: the scanner keeps
+                    // ScanResultTaken latches the first result: the scanner keeps
                     // firing results, so only the first non-blank one is sent until ScanAgain
                     // resets it to false.
-                    if (!string.IsNullOrWhiteSpace(result.Text) && !_scannerPage.ScanIsNotBusy)
+                    if (!string.IsNullOrWhiteSpace(result.Text) && !_scannerPage.ScanResultTaken)
                     {
-                        _scannerPage.ScanIsNotBusy = true;
+                        _scannerPage.ScanResultTaken = true;
                         _baseReadTicketInputViewModel.Barcode = result.Text;
                         _baseReadTicketInputViewModel.ScannedBarcodeResult = new BarcodeInfo(result.Text, BarcodeMapping.GetFormat(result));
                         _baseReadTicketInputViewModel.SendTicketBarcodeCommand.Execute(null);

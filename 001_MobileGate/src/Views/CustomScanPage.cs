@@ -45,12 +45,12 @@ namespace MobileGate.Views
             set { SetValue(DefaultOverlayShowFlashButtonProperty, value); }
         }
         bool _enterLabel;
-        Button _touchButton;
+        Button _torchButton;
 
         public delegate void ScanResultDelegate(Result result);
         public event ScanResultDelegate OnScanResult;
 
-        public bool ScanIsNotBusy;
+        public bool ScanResultTaken;
 
         public View Overlay { get; private set; }
 
@@ -88,7 +88,7 @@ namespace MobileGate.Views
                 Spacing = 0
             };
 
-            _touchButton = new Button()
+            _torchButton = new Button()
             {
                 Text = LocalizedValues.ToggleTorchOnBtnText,
                 Style = ThemeManager.GetSecondaryBtnStyle(),
@@ -101,9 +101,9 @@ namespace MobileGate.Views
             };
             // Pops without animation, and the returned task is not awaited.
             cancelButton.Clicked += (a, b) => Navigation.PopAsync(false);
-            _touchButton.Clicked += (a, b) => ToggleTorch();
+            _torchButton.Clicked += (a, b) => ToggleTorch();
 
-            stackLayout.Children.Add(_touchButton);
+            stackLayout.Children.Add(_torchButton);
             stackLayout.Children.Add(cancelButton);
 
             Overlay = stackLayout;
@@ -221,9 +221,9 @@ namespace MobileGate.Views
                 zxing.ToggleTorch();
             }
 
-            if (_touchButton != null)
+            if (_torchButton != null)
             {
-                _touchButton.Text = zxing.IsTorchOn ? LocalizedValues.ToggleTorchOffBtnText : LocalizedValues.ToggleTorchOnBtnText;
+                _torchButton.Text = zxing.IsTorchOn ? LocalizedValues.ToggleTorchOffBtnText : LocalizedValues.ToggleTorchOnBtnText;
             }
         }
 
@@ -247,7 +247,7 @@ namespace MobileGate.Views
         /// </summary>
         public void InitScan()
         {
-            ScanIsNotBusy = false;
+            ScanResultTaken = false;
             zxing.IsEnabled = zxing.IsVisible = zxing.IsAnalyzing = zxing.IsScanning = true;
         }
 

@@ -36,7 +36,7 @@ namespace MobileGate.Views
             settingsImage.GestureRecognizers.Add(tapGestureRecognizer);
 
             //Layout-Optimization
-            SizeChanged += Page_SizeChangedAsync;
+            SizeChanged += Page_SizeChanged;
             // The same recognizer is on the stack too, so taps on its padding around the icon also
             // open settings.
             settingsTapStack.GestureRecognizers.Add(tapGestureRecognizer);
@@ -47,7 +47,7 @@ namespace MobileGate.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Page_SizeChangedAsync(object sender, EventArgs e)
+        private void Page_SizeChanged(object sender, EventArgs e)
         {
             // The handler is only attached to this page, so the sender cast always yields this
             // LoginPage. Example: a width of 400 gives a 340 login stack with 40 side padding.

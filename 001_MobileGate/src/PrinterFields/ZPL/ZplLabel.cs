@@ -15,9 +15,9 @@ namespace MobileGate.PrinterFields.ZPL
         public override string ToString()
         {
             if (Alignment == AlignmentEnum.Right)
-                return GetZpl_Alignment_LeftOrCenter("R");
+                return GetZpl_Alignment_RightOrCenter("R");
             else if (Alignment == AlignmentEnum.Center)
-                return GetZpl_Alignment_LeftOrCenter("C");
+                return GetZpl_Alignment_RightOrCenter("C");
             string posField = string.Format("^FO{0},{1}", PosXAsix, PosYAsix);
             string font = GetZPLFont();
             // ^FH makes "_" act as a hex escape, which is why underscores are encoded first.
@@ -25,7 +25,7 @@ namespace MobileGate.PrinterFields.ZPL
             return posField + font + fielData;
         }
 
-        private string GetZpl_Alignment_LeftOrCenter(string alignment)
+        private string GetZpl_Alignment_RightOrCenter(string alignment)
         {
             string posField = string.Format("^FO{0},{1}", 0, PosYAsix);
             string font = GetZPLFont();

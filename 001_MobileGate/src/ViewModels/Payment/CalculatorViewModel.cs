@@ -58,17 +58,17 @@ namespace MobileGate.ViewModels.Payment
             }
         }
 
-        decimal _calcChangeAmount;
+        decimal _decimalEntryGivenAmount;
         public decimal DecimalEntryGivenAmount
         {
             get
             {
-                return _calcChangeAmount;
+                return _decimalEntryGivenAmount;
             }
             // Every assignment recomputes the change text.
             set
             {
-                SetProperty(ref _calcChangeAmount, value);
+                SetProperty(ref _decimalEntryGivenAmount, value);
                 SetChangeAmount();
             }
         }

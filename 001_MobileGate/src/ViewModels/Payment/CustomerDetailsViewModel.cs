@@ -206,7 +206,7 @@ namespace MobileGate.ViewModels.Payment
             }
         }
 
-        StateInfo _country;
+        StateInfo _state;
         /// <summary>
         /// Property to hold the State Value
         /// </summary>
@@ -215,11 +215,11 @@ namespace MobileGate.ViewModels.Payment
         {
             get
             {
-                return _country;
+                return _state;
             }
             set
             {
-                SetProperty(ref _country, value);
+                SetProperty(ref _state, value);
                 // Picker changes do not raise the command's dependencies, so the command is
                 // re-evaluated here.
                 FinishCommand.RaiseCanExecuteChanged();

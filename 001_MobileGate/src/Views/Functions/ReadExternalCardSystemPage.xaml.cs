@@ -20,11 +20,11 @@ namespace MobileGate.Views.Functions
         protected override void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.ViewModel_PropertyChanged(sender, e);
-            ExternalCardSystemViewModel licensePlateViewModel = viewModel as ExternalCardSystemViewModel;
+            ExternalCardSystemViewModel externalCardSystemViewModel = viewModel as ExternalCardSystemViewModel;
             // A null or empty PrintPages array is ignored, so only a real result leaves this page.
-            if (e.PropertyName == nameof(BaseReadViewModel.PrintPages) && licensePlateViewModel.PrintPages != null && licensePlateViewModel.PrintPages.Length > 0)
+            if (e.PropertyName == nameof(BaseReadViewModel.PrintPages) && externalCardSystemViewModel.PrintPages != null && externalCardSystemViewModel.PrintPages.Length > 0)
             {
-                NavigateAsync(() => new ShowPrintPageDataPage(licensePlateViewModel.PrintPages));
+                NavigateAsync(() => new ShowPrintPageDataPage(externalCardSystemViewModel.PrintPages));
             }
         }
     }

@@ -121,9 +121,9 @@ namespace MobileGate.Views.Payment
                 {
                     // The flag blocks repeated scan callbacks from sending the same ticket more
                     // than once until the scanner is initialised again.
-                    if (!string.IsNullOrWhiteSpace(result.Text) && !_scannerPage.ScanIsNotBusy)
+                    if (!string.IsNullOrWhiteSpace(result.Text) && !_scannerPage.ScanResultTaken)
                     {
-                        _scannerPage.ScanIsNotBusy = true;
+                        _scannerPage.ScanResultTaken = true;
                         barcodeEntry.Text = result.Text;
                         _paymentViewModel.ScannedBarcodeResult = new BarcodeInfo(result.Text, result.GetFormat());
                         _paymentViewModel.SendCommand.Execute(null);
