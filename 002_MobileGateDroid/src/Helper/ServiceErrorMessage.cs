@@ -30,11 +30,11 @@ namespace MobileGate.Droid.Helper
                 if (soapException.Detail != null && soapException.Detail.InnerText != null)
                 {
                     var detail = soapException.Detail.LastChild;
-                    string unsubscribeStart = "<Message>";
-                    string unsubscribeEnd = "</Message>";
-                    if (detail != null && detail.InnerXml != null && detail.InnerXml.Contains(unsubscribeStart) && detail.InnerXml.Contains(unsubscribeEnd))
+                    string messageStartTag = "<Message>";
+                    string messageEndTag = "</Message>";
+                    if (detail != null && detail.InnerXml != null && detail.InnerXml.Contains(messageStartTag) && detail.InnerXml.Contains(messageEndTag))
                     {
-                        BakMsg = detail.InnerXml.Between(unsubscribeStart, unsubscribeEnd);
+                        BakMsg = detail.InnerXml.Between(messageStartTag, messageEndTag);
                     }
                 }
                 else if (soapException.Message != null)

@@ -16,7 +16,7 @@ namespace MobileGate.Droid.Renderer
     {
         public ClickableStackLayoutRenderer(Context context) : base(context)
         {
-            this.Touch += CustomFrameRenderer_Touch;
+            this.Touch += ClickableStackLayoutRenderer_Touch;
             // The theme's selectableItemBackground gives the layout ripple press feedback.
             this.Foreground = CreateRippleDrawable(this.Context);
         }
@@ -28,11 +28,10 @@ namespace MobileGate.Droid.Renderer
             // id.
             this.Context.Theme.ResolveAttribute(Resource.Attribute.selectableItemBackground, rippleValue, true);
 
-            var touchFeedbackDrawable = context.Resources.GetDrawable(rippleValue.ResourceId, context.Theme);
-            return touchFeedbackDrawable;
+            return context.Resources.GetDrawable(rippleValue.ResourceId, context.Theme);
         }
 
-        private void CustomFrameRenderer_Touch(object sender, TouchEventArgs e)
+        private void ClickableStackLayoutRenderer_Touch(object sender, TouchEventArgs e)
         {
             // A new drawable replaces the foreground on every touch event.
             this.Foreground = CreateRippleDrawable(this.Context);

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Views;
+using MobileGate.Constants;
 using MobileGate.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -19,23 +20,23 @@ namespace MobileGate.Droid.Renderer
         public FrameImageButtonRenderer(Context context)
             : base(context)
         {
-            Touch += CustomFrameRenderer_Touch;
+            Touch += FrameImageButtonRenderer_Touch;
         }
 
         /// <summary>
         /// Down goes to "Clicked", Up and Cancel go back to "Normal". Only Up runs the command, so
         /// a gesture cancelled by a scroll never fires it.
         /// </summary>
-        void CustomFrameRenderer_Touch(object sender, TouchEventArgs e)
+        void FrameImageButtonRenderer_Touch(object sender, TouchEventArgs e)
         {
             if (e.Event.ActionMasked == MotionEventActions.Down)
             {
-                VisualStateManager.GoToState(Element, "Clicked");
+                VisualStateManager.GoToState(Element, ThemeConstants.StateClicked);
             }
 
             if (e.Event.ActionMasked == MotionEventActions.Up)
             {
-                VisualStateManager.GoToState(Element, "Normal");
+                VisualStateManager.GoToState(Element, ThemeConstants.StateNormal);
                 // A FrameTextButton's command runs directly. Any other element is cast to
                 // FrameImageButton, so an element of neither type makes buttonI null and throws
                 // here.
@@ -55,7 +56,7 @@ namespace MobileGate.Droid.Renderer
 
             if (e.Event.ActionMasked == MotionEventActions.Cancel)
             {
-                VisualStateManager.GoToState(Element, "Normal");
+                VisualStateManager.GoToState(Element, ThemeConstants.StateNormal);
             }
 
         }
@@ -71,25 +72,19 @@ namespace MobileGate.Droid.Renderer
 
             if (e.NewElement != null)
             {
-                Clickdsf();
-                var cornerRadiusViewGroup = new Android.Graphics.Drawables.GradientDrawable();
-                ViewGroup.SetBackground(cornerRadiusViewGroup);
+                var gradientDrawable = new Android.Graphics.Drawables.GradientDrawable();
+                ViewGroup.SetBackground(gradientDrawable);
 
                 // The colour is painted on the drawable here because the overridden
                 // UpdateBackgroundColor() does nothing.
-                UpdateBackgroundColor(cornerRadiusViewGroup);
+                UpdateBackgroundColor(gradientDrawable);
 
-                UpdateCornerRadius(cornerRadiusViewGroup);
+                UpdateCornerRadius(gradientDrawable);
 
-                UpdateOutlineColor(cornerRadiusViewGroup);
+                UpdateOutlineColor(gradientDrawable);
 
                 UpdateShadow();
             }
-        }
-
-        private void Clickdsf()
-        {
-            var f = Element;
         }
 
         /// <summary>
@@ -160,7 +155,7 @@ namespace MobileGate.Droid.Renderer
             {
                 // The elevation is 10 density-independent units converted to pixels. A value of 0
                 // removes the shadow.
-                this.Elevation = (float)this.Context.ToPixels(10);
+                this.Elevation = this.Context.ToPixels(10);
             }
             else
             {

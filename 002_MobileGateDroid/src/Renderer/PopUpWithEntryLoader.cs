@@ -30,8 +30,7 @@ namespace MobileGate.Droid.Renderer
             // ClassNumber brings up a digits-only keyboard. The text is still returned as a
             // string, and it may be empty.
             editTextInput.InputType = Android.Text.InputTypes.ClassNumber;
-            LinearLayout.LayoutParams lp = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
-            editTextInput.LayoutParameters = lp;
+            editTextInput.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
             editTextInput.Hint = entryPopUp.HintInputText;
             textInputLayout.AddView(editTextInput);
             layout.AddView(textInputLayout);

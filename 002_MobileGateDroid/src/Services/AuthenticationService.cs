@@ -72,7 +72,7 @@ namespace MobileGate.Droid.Services
                     _authenticationService.GetLoginInfoAsync(_deviceId);
                     // 15000 ms is 15 s. The return value is ignored, so a timeout shows only as
                     // the untouched faulted default.
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception ex)
                 {
@@ -123,7 +123,7 @@ namespace MobileGate.Droid.Services
                     // The password is sent to the service but left out of this log line.
                     App.Logger.Info("Calling LoginAsync: {0} with DeviceId {1} and ParkingDeviceId {2} and LangId {3} and UserId {4} ", _authenticationService.Url, _deviceId, request.parkingDeviceId, request.languageId, request.userId);
                     _authenticationService.LoginAsync(_deviceId, request.parkingDeviceId, request.languageId, request.userId, request.password);
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
 
                 }
                 catch (Exception ex)
@@ -180,7 +180,7 @@ namespace MobileGate.Droid.Services
                     _authenticationService.LogoutCompleted += onCompleted;
                     App.Logger.Info("Calling LogoutAsync: {0}", _authenticationService.Url);
                     _authenticationService.LogoutAsync();
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception ex)
                 {

@@ -17,7 +17,7 @@ namespace MobileGate.Droid.Services
                 return AppConstants.IOSTestModeDeviceId;
             }
 
-            const string key = "AndroidDeviceId";
+            const string key = App.PROPERTY_ANDROID_DEVICE_ID_KEY;
             // The id is generated once and kept in the application properties, so later calls
             // return the same id.
             if (!Application.Current.Properties.ContainsKey(key))

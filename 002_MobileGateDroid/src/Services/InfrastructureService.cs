@@ -65,7 +65,7 @@ namespace MobileGate.Droid.Services
                     _infrastructureService.GetConfigurationAsync();
                     // Blocks the pool thread for at most 15 s, and the result of the wait is not
                     // checked.
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception ex)
                 {
@@ -114,7 +114,7 @@ namespace MobileGate.Droid.Services
                     _infrastructureService.GetServerTimeCompleted += onCompleted;
                     App.Logger.Info("Calling GetServerTimeAsync: {0}", _infrastructureService.Url);
                     _infrastructureService.GetServerTimeAsync();
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception ex)
                 {
@@ -162,7 +162,7 @@ namespace MobileGate.Droid.Services
                     _infrastructureService.GetVersionCompleted += onCompleted;
                     App.Logger.Info("Calling GetVersionAsync: {0}", _infrastructureService.Url);
                     _infrastructureService.GetVersionAsync();
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception ex)
                 {

@@ -54,17 +54,13 @@ namespace MobileGate.Droid.Services
                     {
                         var info = e.Result;
 
-                        SkidataFormsSalesService.BarcodeIdentification mappedTicketId = null;
-                        SkidataFormsSalesService.PrintPage[] mappedPrintData = null;
-                        SkidataFormsSalesService.EntryTransactionInfo entryInfo = null;
-
                         // The cast assumes the service returns the ticket identification as a
                         // barcode identification; any other subtype would throw here, inside the
                         // completion handler.
-                        mappedTicketId = Mapper.Map<SkidataSalesService.BarcodeIdentification, SkidataFormsSalesService.BarcodeIdentification>((SkidataSalesService.BarcodeIdentification)info.TicketId);
-                        mappedPrintData = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(info.EntryTicketPrintData);
+                        SkidataFormsSalesService.BarcodeIdentification mappedTicketId = Mapper.Map<SkidataSalesService.BarcodeIdentification, SkidataFormsSalesService.BarcodeIdentification>((SkidataSalesService.BarcodeIdentification)info.TicketId);
+                        SkidataFormsSalesService.PrintPage[] mappedPrintData = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(info.EntryTicketPrintData);
 
-                        entryInfo = new SkidataFormsSalesService.EntryTransactionInfo()
+                        SkidataFormsSalesService.EntryTransactionInfo entryInfo = new SkidataFormsSalesService.EntryTransactionInfo()
                         {
                             AutoCommited = info.AutoCommited,
                             EntryTicketPrintData = mappedPrintData,
@@ -106,7 +102,7 @@ namespace MobileGate.Droid.Services
 
                     // The return value is ignored. After 15000 ms the method continues with
                     // whatever the response holds at that moment.
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -143,8 +139,7 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.PaymentTransactionInfo info = null;
-                        info = Mapper.Map<SkidataSalesService.PaymentTransactionInfo, SkidataFormsSalesService.PaymentTransactionInfo>(e.Result);
+                        SkidataFormsSalesService.PaymentTransactionInfo info = Mapper.Map<SkidataSalesService.PaymentTransactionInfo, SkidataFormsSalesService.PaymentTransactionInfo>(e.Result);
 
                         response = new BeginPaymentTransactionResponse(info);
                     }
@@ -172,7 +167,7 @@ namespace MobileGate.Droid.Services
                     // The result is delivered through the handler subscribed above.
                     _salesService.BeginPaymentTransactionAsync(id);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -201,8 +196,7 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.PayOnEntryTransactionInfo info = null;
-                        info = Mapper.Map<SkidataSalesService.PayOnEntryTransactionInfo, SkidataFormsSalesService.PayOnEntryTransactionInfo>(e.Result);
+                        SkidataFormsSalesService.PayOnEntryTransactionInfo info = Mapper.Map<SkidataSalesService.PayOnEntryTransactionInfo, SkidataFormsSalesService.PayOnEntryTransactionInfo>(e.Result);
 
                         response = new BeginPayOnEntryTransactionResponse(info);
                     }
@@ -229,7 +223,7 @@ namespace MobileGate.Droid.Services
                     // this wrapper does not validate them.
                     _salesService.BeginPayOnEntryTransactionAsync(request.articleID, request.licensePlate, (SkidataSalesService.PrePaymentModeEnum)request.prePaymentMode, request.prePaymentUntil, request.prePaymentRange);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -258,8 +252,7 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.PaymentInfo info = null;
-                        info = Mapper.Map<SkidataSalesService.PaymentInfo, SkidataFormsSalesService.PaymentInfo>(e.Result);
+                        SkidataFormsSalesService.PaymentInfo info = Mapper.Map<SkidataSalesService.PaymentInfo, SkidataFormsSalesService.PaymentInfo>(e.Result);
 
                         response = new BookPaymentResponse(info);
                     }
@@ -288,7 +281,7 @@ namespace MobileGate.Droid.Services
                     // where auto-commit is fixed.
                     _salesService.BookPaymentAsync(request.transactionId, item, request.autoCommit, request.getReceipt);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -317,10 +310,9 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.Money result = null;
                         // On success the service returns a money value, which is mapped into the
                         // app-level type.
-                        result = Mapper.Map<SkidataSalesService.Money, SkidataFormsSalesService.Money>(e.Result);
+                        SkidataFormsSalesService.Money result = Mapper.Map<SkidataSalesService.Money, SkidataFormsSalesService.Money>(e.Result);
 
                         response = new BookValidationResponse(result);
                     }
@@ -343,7 +335,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.BookValidationAsync(request.transactionId, request.validationId);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -372,8 +364,7 @@ namespace MobileGate.Droid.Services
 
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.Money val = null;
-                        val = Mapper.Map<SkidataSalesService.Money, SkidataFormsSalesService.Money>(e.Result);
+                        SkidataFormsSalesService.Money val = Mapper.Map<SkidataSalesService.Money, SkidataFormsSalesService.Money>(e.Result);
 
                         response = new CancelLastPaymentResponse(val);
                     }
@@ -397,7 +388,7 @@ namespace MobileGate.Droid.Services
                     // Takes no arguments; the request parameter is not used.
                     _salesService.CancelLastPaymentAsync();
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -452,7 +443,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.CancelLastTransferAsync();
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -501,7 +492,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.CancelTransactionAsync(request.transactionId);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -552,7 +543,7 @@ namespace MobileGate.Droid.Services
                     // only the result is logged afterwards.
                     _salesService.ExecuteTransferAsync(id);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -580,9 +571,8 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.PrintPage[] result = null;
                         // The receipt comes back as print pages, which are mapped as an array.
-                        result = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(e.Result);
+                        SkidataFormsSalesService.PrintPage[] result = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(e.Result);
 
                         response = new GetReceiptResponse(result);
                     }
@@ -604,7 +594,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.GetReceiptAsync(request.transactionId);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -660,7 +650,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.GetReceiptByIdentificationAsync(id);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -714,7 +704,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.InsertElectronicValidationAsync(request.validationId, id);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -742,8 +732,7 @@ namespace MobileGate.Droid.Services
                 {
                     if (e.Error == null)
                     {
-                        SkidataFormsSalesService.PrintPage[] result = null;
-                        result = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(e.Result);
+                        SkidataFormsSalesService.PrintPage[] result = Mapper.Map<SkidataSalesService.PrintPage[], SkidataFormsSalesService.PrintPage[]>(e.Result);
 
                         response = new ReadCardResponse(result);
                     }
@@ -768,7 +757,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.ReadCardAsync(id);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -821,7 +810,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.VoidEntryTransactionAsync(id);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -870,7 +859,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.CommitTransactionAsync(request.transactionId);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -920,7 +909,7 @@ namespace MobileGate.Droid.Services
                     // members in the same order.
                     _salesService.StoreEventAsync((SkidataSalesService.EventEnum)request.eventEnum, request.text);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {
@@ -968,7 +957,7 @@ namespace MobileGate.Droid.Services
 
                     _salesService.StoreSystemEventAsync(request.unrNumber, request.text);
 
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception err)
                 {

@@ -74,7 +74,7 @@ namespace MobileGate.Droid.Services
                     // Gives up after 15000 ms without cancelling the call. The response then keeps
                     // whatever state it had, which is the initial faulted one if no completion
                     // arrived.
-                    signal.WaitOne(15000);
+                    signal.WaitOne(AppConstants.ServiceRequestTimeout);
                 }
                 catch (Exception ex)
                 {

@@ -206,15 +206,11 @@ namespace MobileGate.Droid.Services
                     _logger.Debug("EnabledScanner called");
                     // Set before Read so that data from this read isn't discarded by scanner_Data.
                     _readingEnabled = true;
-                    bool customHandler = true;
-                    if (customHandler)
+                    if (_scanner != null)
                     {
-                        if (_scanner != null)
-                        {
-                            // Reads now start from the physical trigger. ScanBarcode switches to
-                            // SoftAlways, so the trigger mode depends on which method ran last.
-                            _scanner.TriggerType = Scanner.TriggerTypes.Hard;
-                        }
+                        // Reads now start from the physical trigger. ScanBarcode switches to
+                        // SoftAlways, so the trigger mode depends on which method ran last.
+                        _scanner.TriggerType = Scanner.TriggerTypes.Hard;
                     }
                     if (_scanner != null)
                     {

@@ -30,8 +30,7 @@ namespace MobileGate.Droid.Services.Logging
             {
                 name = name.Substring(name.LastIndexOf("/", StringComparison.CurrentCultureIgnoreCase) + 1);
             }
-            Logger log = LogManager.GetLogger(name);
-            return new NLogLogger(log);
+            return new NLogLogger(LogManager.GetLogger(name));
         }
         #endregion
     }
