@@ -1,4 +1,4 @@
-// Stand-in for the Android.App types of Mono.Android that 002 calls: activity, application and dialogs.
+// Stand-in for the Android.App types of Mono.Android that MobileGate.Droid calls: activity, application and dialogs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

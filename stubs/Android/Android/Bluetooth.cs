@@ -1,4 +1,4 @@
-// Stand-in for the Android.Bluetooth adapter of Mono.Android that 002/Services/PrinterDiscovery.cs calls.
+// Stand-in for the Android.Bluetooth adapter of Mono.Android that MobileGate.Droid/src/Services/PrinterDiscovery.cs calls.
 namespace Android.Bluetooth
 {
     /// <summary>The phone's Bluetooth adapter; nothing in the stand-in starts an adapter discovery.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the Android.Content and Android.Content.Res types of Mono.Android that 002 calls.
+// Stand-in for the Android.Content and Android.Content.Res types of Mono.Android that MobileGate.Droid calls.
 using System;
 using Android.Content.Res;
 using Android.Views.InputMethods;

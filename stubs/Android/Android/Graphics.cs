@@ -1,4 +1,4 @@
-// Stand-in for the Android.Graphics and Android.Graphics.Drawables types of Mono.Android that 002 calls.
+// Stand-in for the Android.Graphics and Android.Graphics.Drawables types of Mono.Android that MobileGate.Droid calls.
 namespace Android.Graphics
 {
     /// <summary>An ARGB colour packed in an int, as on Android.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the Android.OS, Android.Util and Android.Text types of Mono.Android that 002 calls.
+// Stand-in for the Android.OS, Android.Util and Android.Text types of Mono.Android that MobileGate.Droid calls.
 using System;
 
 namespace Android.OS

@@ -1,4 +1,4 @@
-// Stand-in for the Android.Views and Android.Views.InputMethods types of Mono.Android that 002 calls.
+// Stand-in for the Android.Views and Android.Views.InputMethods types of Mono.Android that MobileGate.Droid calls.
 using System;
 using System.Collections.Generic;
 using Android.Content;

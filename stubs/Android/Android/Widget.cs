@@ -1,4 +1,4 @@
-// Stand-in for the Android.Widget and Android.Support.Design.Widget types of Mono.Android that 002 calls.
+// Stand-in for the Android.Widget and Android.Support.Design.Widget types of Mono.Android that MobileGate.Droid calls.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Text;

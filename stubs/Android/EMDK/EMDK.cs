@@ -1,4 +1,4 @@
-// Stand-in for Symbol.XamarinEMDK (the Zebra EMDK scanner API) that 002/Services/ZebraBarcodeScanner.cs calls.
+// Stand-in for Symbol.XamarinEMDK (the Zebra EMDK scanner API) that MobileGate.Droid/src/Services/ZebraBarcodeScanner.cs calls.
 using System;
 using System.Collections.Generic;
 using Android.Content;

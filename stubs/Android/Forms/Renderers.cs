@@ -1,4 +1,4 @@
-// Stand-in for the renderer base classes and extensions of Xamarin.Forms.Platform.Android that 002's renderers use.
+// Stand-in for the renderer base classes and extensions of Xamarin.Forms.Platform.Android that MobileGate.Droid's renderers use.
 using System;
 using System.ComponentModel;
 using AButton = global::Android.Widget.Button;

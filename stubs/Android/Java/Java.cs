@@ -1,4 +1,4 @@
-// Stand-in for the Java.Lang, Java.Util and Android.Runtime types of Mono.Android that 002 calls.
+// Stand-in for the Java.Lang, Java.Util and Android.Runtime types of Mono.Android that MobileGate.Droid calls.
 namespace Java.Lang
 {
     /// <summary>Root of the Java-bound types (ZebraBarcodeScanner derives from it).</summary>
