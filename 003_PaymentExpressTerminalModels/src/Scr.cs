@@ -13,10 +13,10 @@ namespace PaymentExpressTerminal.Models
         /// Builds an outgoing request; DeviceId and Station both take the device id, and the POS
         /// identity fields are fixed.
         /// </summary>
-        public Scr(string deviceId, string userName, string k)
+        public Scr(string deviceId, string userName, string key)
         {
             action = "doScrHIT";
-            key = k;
+            this.key = key;
             user = userName;
             DeviceId = deviceId;
             PosName = "Mobile.Gate";
