@@ -190,10 +190,9 @@ namespace MobileGate.ViewModels.Payment
             PayBtnTxt = LocalizedValues.PayingTxt;
             PaymentComplete = false;
 
-            BookPaymentRequest request = null;
             // The request is built off the UI thread; execution resumes on the captured context
             // for the property updates that follow.
-            request = await Task.Run(() => GetBookPaymentRequest());
+            BookPaymentRequest request = await Task.Run(() => GetBookPaymentRequest());
 
             // A failed card debit has already alerted the user; answering that alert releases
             // IsBusy and the button's paying text.

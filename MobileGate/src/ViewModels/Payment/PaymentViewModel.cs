@@ -198,13 +198,11 @@ namespace MobileGate.ViewModels.Payment
                 return;
             }
 
-            CancelTransactionResponse response = null;
-
             CancelTransactionRequest request = new CancelTransactionRequest
             {
                 transactionId = BeginPaymentTransactionRes.paymentTransactionInfo.TransactionId
             };
-            response = await DependencyService.Get<ISalesService>().CancelTransactionAsync(request);
+            CancelTransactionResponse response = await DependencyService.Get<ISalesService>().CancelTransactionAsync(request);
 
             if (response.IsFaulted)
             {
