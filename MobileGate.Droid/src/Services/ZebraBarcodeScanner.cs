@@ -211,9 +211,6 @@ namespace MobileGate.Droid.Services
                         // Reads now start from the physical trigger. ScanBarcode switches to
                         // SoftAlways, so the trigger mode depends on which method ran last.
                         _scanner.TriggerType = Scanner.TriggerTypes.Hard;
-                    }
-                    if (_scanner != null)
-                    {
                         _logger.Debug($"OpenScanner read pending {_scanner.IsEnabled} is Enabled {_scanner.IsReadPending}");
                         if (!_scanner.IsEnabled)
                         {
